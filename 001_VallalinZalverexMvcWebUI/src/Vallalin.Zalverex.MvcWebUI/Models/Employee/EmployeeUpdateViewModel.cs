@@ -1,0 +1,10 @@
+using Vallalin.Zalverex.Entities.Models;
+using System.Web;
+
+namespace Vallalin.Zalverex.MvcWebUI.Models.Employee
+{
+    public class EmployeeUpdateViewModel
+    {
+        public Entities.Models.Employee Employee { get; set; }
+    }
+}

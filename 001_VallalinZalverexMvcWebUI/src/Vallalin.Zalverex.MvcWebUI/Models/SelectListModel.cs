@@ -1,0 +1,13 @@
+using System.Web;
+
+namespace Vallalin.Reconciliation.MvcWebUI.Models
+{
+    public  class SelectListModel
+    {
+        public int Id { get; set; }
+        public string SelectedId { get; set; }
+        public decimal SelectedRate { get; set; }
+
+    }
+
+}

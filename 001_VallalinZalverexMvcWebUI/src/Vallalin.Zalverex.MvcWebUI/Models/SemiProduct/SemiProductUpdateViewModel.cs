@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using Vallalin.Zalverex.Entities.Concrete.Enum;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Reconciliation.MvcWebUI.Models;
+
+namespace Vallalin.Zalverex.MvcWebUI.Models.SemiProduct
+{
+    public class SemiProductUpdateViewModel
+    {
+        public SemiProductUpdateViewModel()
+        {
+
+        }
+        public IList<Zalverex.Entities.Models.Mixture> Karisimlar { get; set; } = new List<Zalverex.Entities.Models.Mixture>();
+        public IList<Zalverex.Entities.Models.Mold> Kaliplar { get; set; } = new List<Zalverex.Entities.Models.Mold>();
+        public IList<SelectListModel> SelectList { get; set; } = new List<SelectListModel>();
+        public Zalverex.Entities.Models.SemiProduct SemiProduct { get; set; }
+        public SemiProductDetail SemiProductDetail { get; set; }
+        public List<SemiProductBrmCode> SemiProductBirimCode { get; set; }
+        public int SelectedMixId { get; set; }
+        public IList<Machine> MachineList { get; set; }
+        public int SelectedMoldId { get; set; }
+        public IEnumerable<SelectListModel> SelectListModel { get; set; }
+        public string MixAmount { get; set; }
+        public string TotalRate { get; set; }  
+        public HttpPostedFileBase File { get; set; }
+        public IList<string> FileNames { get; set; } = new List<string>();
+        public int[] SelectedMachineVal { get; set; }
+        public IList<SelectListItem> AvailableMachines { get; set; } = new List<SelectListItem>();
+        public IList<string> SelectedMachines { get; set; } = new List<string>();
+        public List<string> ImageList { get; set; } = new List<string>();
+        public bool CanWeight { get; set; }
+
+    }
+}

@@ -1,0 +1,12 @@
+using Vallalin.Zalverex.Entities.Concrete.DTOs;
+using Vallalin.Core.Entities;
+using Vallalin.Core.Utilities.Results;
+
+namespace Vallalin.Zalverex.Business.Abstract
+{
+    public interface IPasswordService
+    {
+        bool CheckUserPassword(UserInfoDTO loginUserInfoDto);
+        string HashPassword(string cleanPassword);
+    }
+}

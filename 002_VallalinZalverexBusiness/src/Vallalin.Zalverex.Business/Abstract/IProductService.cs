@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using Vallalin.Zalverex.Entities.Concrete.DTOs;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.Entities;
+using Vallalin.Core.Utilities.Results;
+
+namespace Vallalin.Zalverex.Business.Abstract
+{
+    public interface IProductService
+    {
+        Product Add(Product entity);
+
+        void Update(Product entity);
+
+        void Delete(Product entitiy);
+        List<Product> GetAll(Expression<Func<Product, bool>> filter = null);
+        Product Get(int id);
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Linq.Expressions;
+using Vallalin.Zalverex.Entities.Concrete.DTOs;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.Entities;
+using Vallalin.Core.Utilities.Results;
+
+namespace Vallalin.Zalverex.Business.Abstract
+{
+    public interface ISubscriptionDemandService
+    {
+        ServiceResult UserListForPaging(string ordering, int start, int lenght, Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
+        ServiceResult GetCustomerSubscriptionDemandsList(Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
+        ServiceResult TotalRowsCount(Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
+    }
+}

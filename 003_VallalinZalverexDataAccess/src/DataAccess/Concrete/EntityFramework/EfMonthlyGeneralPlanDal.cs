@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Vallalin.Zalverex.DataAccess.Abstract;
+using Vallalin.Zalverex.Entities.Concrete.DTOs;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.DataAccess.EntityFramework;
+
+namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
+{
+    public class EfMonthlyGeneralPlanDal : EfEntityRepositoryBase<MonthlyGeneralPlan, ZalverexContext>,
+        IMonthlyGeneralPlanDal
+    {
+        public List<MonthlyGeneralPlanDto> GetMonthlyGeneralPlan(int year, int month)
+        {
+            try
+            {
+                using (ZalverexContext db = new ZalverexContext())
+                {
+                    var plans = db.MonthlyGeneralPlans.Where(x => x.Month==month && x.Year == year).
+                        Join(db.SemiProducts, mgp => mgp.SemiProductId, sp => sp.Id,
+                            (mgp, sp) => new MonthlyGeneralPlanDto() { MonthlyGeneralPlan = mgp, SemiProduct = sp }).ToList();
+                    return plans;
+                }
+            }
+            catch (System.Exception)
+            {
+                throw;
+            }
+           
+        }
+
+		public List<MonthlyGeneralPlanDto> GetMonthlyGeneralPlan(int year, int month, string text)
+		{
+			using (ZalverexContext db = new ZalverexContext())
+			{
+				var plans = db.MonthlyGeneralPlans.Where(x => x.Month == month && x.Year == year).
+					Join(db.SemiProducts.Where(x=>x.Code.Contains(text) || x.Name.Contains(text)), mgp => mgp.SemiProductId, sp => sp.Id,
+						(mgp, sp) => new MonthlyGeneralPlanDto() { MonthlyGeneralPlan = mgp, SemiProduct = sp }).ToList();
+				return plans;
+			}
+		}
+
+		public MonthlyGeneralPlanDto GetMonthlyGeneralPlanBySpId(int year, int month, int semiPrdId)
+        {
+            using (var db = new ZalverexContext())
+            {
+                var plans = db.MonthlyGeneralPlans.Where(x => x.Month == month && x.Year == year && x.SemiProductId==semiPrdId).
+                    Join(db.SemiProducts, mgp => mgp.SemiProductId, sp => sp.Id,
+                        (mgp, sp) => new { mgp, sp }).SelectMany(payload =>
+                            db.SemiProductDetails.Where(x => x.SemiProductId == semiPrdId).DefaultIfEmpty(),
+                        (payload, spd) => new MonthlyGeneralPlanDto() { MonthlyGeneralPlan = payload.mgp, SemiProduct = payload.sp, SemiProductDetail = spd });
+                return plans.FirstOrDefault();
+            }
+           
+        }
+    }
+}

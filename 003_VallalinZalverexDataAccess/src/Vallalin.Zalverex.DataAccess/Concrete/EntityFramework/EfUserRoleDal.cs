@@ -1,0 +1,42 @@
+using Vallalin.Zalverex.DataAccess.Abstract;
+using Vallalin.Zalverex.Entities.Concrete.DTOs;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.DataAccess;
+using Vallalin.Core.DataAccess.EntityFramework;
+using Vallalin.Core.Utility;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
+{
+    public class EfUserRoleDal : EfEntityRepositoryBase<UserRole, ZalverexContext>, IUserRoleDal
+    {
+        public List<UserRolesDescriptionDto> UserRoleDescription(int userId)
+        {
+            using (var context = new ZalverexContext())
+            {
+                return (from user in context.Roles
+                        join userRole in context.UserRoles
+                        on user.Id equals userRole.RoleId
+                        where userRole.UserId == userId
+                        select new UserRolesDescriptionDto
+                        {
+                            UserRoleDescription = user.Name
+                        }).ToList();
+            }
+        }
+
+        public bool Control(int userId, int roleId)
+        {
+            using (var context = new ZalverexContext())
+            {
+                var list = context.UserRoles.FirstOrDefault(s => s.UserId == userId && s.RoleId == roleId);
+                if (list!=null)
+                {
+                    return true;
+                }
+                return false;
+            }
+        }
+    }
+}

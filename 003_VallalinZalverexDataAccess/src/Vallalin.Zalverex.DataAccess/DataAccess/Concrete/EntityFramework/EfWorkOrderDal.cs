@@ -1,0 +1,13 @@
+using Vallalin.Zalverex.DataAccess.Abstract;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.DataAccess.EntityFramework;
+
+namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
+{
+    public class EfWorkOrderDal : EfEntityRepositoryBase<WorkOrder, ZalverexContext>, IWorkOrderDal
+    {
+        public EfWorkOrderDal()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Vallalin.Zalverex.DataAccess.Abstract;
+using Vallalin.Zalverex.Entities.Concrete;
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.DataAccess.EntityFramework;
+
+namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
+{
+    public class EfWorkOrderProductDal : EfEntityRepositoryBase<WorkOrderProduct, ZalverexContext>, IWorkOrderProductDal
+    {
+        public EfWorkOrderProductDal()
+        {
+        }
+    }
+}
