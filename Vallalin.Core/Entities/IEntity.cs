@@ -1,0 +1,6 @@
+namespace Vallalin.Core.Entities
+{
+    public interface IEntity
+    {
+    }
+}
