@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Vallalin.Zalverex.MvcWebUI.MvcApplication" Language="C#" %>
