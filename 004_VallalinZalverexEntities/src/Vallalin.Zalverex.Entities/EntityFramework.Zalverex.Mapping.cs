@@ -1,111 +1,112 @@
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    using System.Data.Entity.ModelConfiguration;
+    using Microsoft.EntityFrameworkCore;
+    using Microsoft.EntityFrameworkCore.Metadata.Builders;
     
-    public class WorkOrderProductMap : EntityTypeConfiguration<WorkOrderProduct>
+    public class WorkOrderProductMap : IEntityTypeConfiguration<WorkOrderProduct>
     {
-        public WorkOrderProductMap()
+        public void Configure(EntityTypeBuilder<WorkOrderProduct> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
-            this.Property(t => t.Id)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None);
+            builder.HasKey(t => t.Id);
+            builder.Property(t => t.Id)
+                .ValueGeneratedNever();
 
             // Table & Column Mappings
-            this.ToTable("WorkOrderProducts", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.ActualAmount).HasColumnName("ActualAmount");
-            this.Property(t => t.CreateDate).HasColumnName("CreateDate");
-            this.Property(t => t.CreateUserId).HasColumnName("CreateUserId");
-            this.Property(t => t.PlannedAmount).HasColumnName("PlannedAmount");
-            this.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
-            this.Property(t => t.WorkOrderId).HasColumnName("WorkOrderId");
+            builder.ToTable("WorkOrderProducts", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.ActualAmount).HasColumnName("ActualAmount");
+            builder.Property(t => t.CreateDate).HasColumnName("CreateDate");
+            builder.Property(t => t.CreateUserId).HasColumnName("CreateUserId");
+            builder.Property(t => t.PlannedAmount).HasColumnName("PlannedAmount");
+            builder.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
+            builder.Property(t => t.WorkOrderId).HasColumnName("WorkOrderId");
         }
     }
 
-    public class EmployeeMap : EntityTypeConfiguration<Employee>
+    public class EmployeeMap : IEntityTypeConfiguration<Employee>
     {
-        public EmployeeMap()
+        public void Configure(EntityTypeBuilder<Employee> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
-            this.Property(t => t.Id)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
+            builder.HasKey(t => t.Id);
+            builder.Property(t => t.Id)
+                .ValueGeneratedOnAdd();
             // Table & Column Mappings
-            this.ToTable("Employees", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.Surname).HasColumnName("Surname");
-            this.Property(t => t.Name).HasColumnName("Name");
-            this.Property(t => t.Status).HasColumnName("Status");
+            builder.ToTable("Employees", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.Surname).HasColumnName("Surname");
+            builder.Property(t => t.Name).HasColumnName("Name");
+            builder.Property(t => t.Status).HasColumnName("Status");
         }
     }
 
-    public class ComponentMap : EntityTypeConfiguration<Component>
+    public class ComponentMap : IEntityTypeConfiguration<Component>
     {
-        public ComponentMap()
+        public void Configure(EntityTypeBuilder<Component> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
-            this.Property(t => t.Id)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
+            builder.HasKey(t => t.Id);
+            builder.Property(t => t.Id)
+                .ValueGeneratedOnAdd();
             // Table & Column Mappings
-            this.ToTable("Components", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.Code).HasColumnName("Code");
-            this.Property(t => t.Name).HasColumnName("Name");
+            builder.ToTable("Components", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.Code).HasColumnName("Code");
+            builder.Property(t => t.Name).HasColumnName("Name");
         }
     }
 
-    public class MachineSemiProductMap : EntityTypeConfiguration<MachineSemiProduct>
+    public class MachineSemiProductMap : IEntityTypeConfiguration<MachineSemiProduct>
     {
-        public MachineSemiProductMap()
+        public void Configure(EntityTypeBuilder<MachineSemiProduct> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
-            this.Property(t => t.Id)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
+            builder.HasKey(t => t.Id);
+            builder.Property(t => t.Id)
+                .ValueGeneratedOnAdd();
 
             // Table & Column Mappings
-            this.ToTable("MachineSemiProducts", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.MachineId).HasColumnName("MachineId");
-            this.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
+            builder.ToTable("MachineSemiProducts", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.MachineId).HasColumnName("MachineId");
+            builder.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
         }
     }
 
-    public class SemiProductFormationMap : EntityTypeConfiguration<SemiProductFormation>
+    public class SemiProductFormationMap : IEntityTypeConfiguration<SemiProductFormation>
     {
-        public SemiProductFormationMap()
+        public void Configure(EntityTypeBuilder<SemiProductFormation> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
-            this.Property(t => t.Id)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity);
+            builder.HasKey(t => t.Id);
+            builder.Property(t => t.Id)
+                .ValueGeneratedOnAdd();
             // Table & Column Mappings
-            this.ToTable("SemiProductFormations", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
-            this.Property(t => t.MixtureId).HasColumnName("MixtureId");
-            this.Property(t => t.Rate).HasColumnName("Rate");
+            builder.ToTable("SemiProductFormations", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
+            builder.Property(t => t.MixtureId).HasColumnName("MixtureId");
+            builder.Property(t => t.Rate).HasColumnName("Rate");
         }
     }
 
-    public class SemiProductDetailMap : EntityTypeConfiguration<SemiProductDetail>
+    public class SemiProductDetailMap : IEntityTypeConfiguration<SemiProductDetail>
     {
-        public SemiProductDetailMap()
+        public void Configure(EntityTypeBuilder<SemiProductDetail> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
-            this.Property(t => t.Id)
-                .HasDatabaseGeneratedOption(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.None);
+            builder.HasKey(t => t.Id);
+            builder.Property(t => t.Id)
+                .ValueGeneratedOnAdd();
 
             // Table & Column Mappings
-            this.ToTable("SemiProductDetails", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.PieceWeightCode).HasColumnName("PieceWeightCode");
-            this.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
-            this.Property(t => t.ShiftMaxPiece).HasColumnName("ShiftMaxPiece");
-            this.Property(t => t.ShiftMaxWeight).HasColumnName("ShiftMaxWeight");
+            builder.ToTable("SemiProductDetails", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.PieceWeightCode).HasColumnName("PieceWeightCode");
+            builder.Property(t => t.SemiProductId).HasColumnName("SemiProductId");
+            builder.Property(t => t.ShiftMaxPiece).HasColumnName("ShiftMaxPiece");
+            builder.Property(t => t.ShiftMaxWeight).HasColumnName("ShiftMaxWeight");
         }
     }
 }

@@ -118,6 +118,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public string CityName { get; set; }
     }
 
+    [Table("Countries", Schema = "Zalverex")]
     public class Country : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -126,6 +127,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public string IsoCode { get; set; }
     }
 
+    [Table("Currencies", Schema = "Zalverex")]
     public class Currency : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -152,6 +154,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public string IdentityNo { get; set; }
     }
 
+    [Table("CustomerTelephones", Schema = "Zalverex")]
     public class CustomerTelephone : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -233,6 +236,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public string DistrictName { get; set; }
     }
 
+    [Table("InduvidualCustomers", Schema = "Zalverex")]
     public class InduvidualCustomer : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -312,6 +316,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public string TypeName { get; set; }
     }
 
+    [Table("Products", Schema = "Zalverex")]
     public class Product : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -320,6 +325,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public Nullable<int> ProductUnitId { get; set; }
     }
 
+    [Table("ProductDetails", Schema = "Zalverex")]
     public class ProductDetail : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -337,6 +343,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public Nullable<bool> HasGofre { get; set; }
     }
 
+    [Table("ProductionPlans", Schema = "Zalverex")]
     public class ProductionPlan
     {
         //PROPERTIES
@@ -348,6 +355,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public Nullable<int> SemiProductId { get; set; }
     }
 
+    [Table("ProductPrices", Schema = "Zalverex")]
     public class ProductPrice : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -359,6 +367,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public Nullable<int> UserId { get; set; }
     }
 
+    [Table("ProductUnits", Schema = "Zalverex")]
     public class ProductUnit : Vallalin.Core.Entities.IEntity
     {
         //PROPERTIES
@@ -421,6 +430,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public string BarcodeCode { get; set; }
     }
 
+    [Table("StockComponents", Schema = "Zalverex")]
     public class StockComponent
     {
         //PROPERTIES
@@ -429,6 +439,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public Nullable<int> Amount { get; set; }
     }
 
+    [Table("StockMixtures", Schema = "Zalverex")]
     public class StockMixture
     {
         //PROPERTIES
@@ -437,6 +448,7 @@ namespace Vallalin.Zalverex.Entities.Models
         public Nullable<int> Amount { get; set; }
     }
 
+    [Table("StockSemiProducts", Schema = "Zalverex")]
     public class StockSemiProduct
     {
         //PROPERTIES

@@ -41,6 +41,20 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 			}
 		}
 
+		public List<MonthlyGeneralPlanDto> GetMonthlyGeneralPlan(int year, int month, int machineId)
+		{
+			using (ZalverexContext db = new ZalverexContext())
+			{
+				var plans = from mgp in db.MonthlyGeneralPlans.Where(x => x.Month == month && x.Year == year)
+							join sp in db.SemiProducts on mgp.SemiProductId equals sp.Id
+							join wo in db.WorkOrders.Where(x => x.MachineId == machineId) on (int?)mgp.Id equals wo.ProductionPlanId
+							join wop in db.WorkOrderProducts on wo.Id equals wop.WorkOrderId
+							orderby wo.Date, wo.ShiftId, wop.Id
+							select new MonthlyGeneralPlanDto() { MonthlyGeneralPlan = mgp, SemiProduct = sp, WorkOrder = wo, WorkOrderProduct = wop };
+				return plans.ToList();
+			}
+		}
+
 		public MonthlyGeneralPlanDto GetMonthlyGeneralPlanBySpId(int year, int month, int semiPrdId)
         {
             using (var db = new ZalverexContext())

@@ -2,7 +2,6 @@ using Vallalin.Zalverex.DataAccess.Abstract;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Core.DataAccess;
 using Vallalin.Core.DataAccess.EntityFramework;
-using Vallalin.Core.Utility;
 
 namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 {

@@ -3,7 +3,6 @@ using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Core.DataAccess;
 using Vallalin.Core.DataAccess.EntityFramework;
-using Vallalin.Core.Utility;
 using System.Collections.Generic;
 using System.Linq;
 

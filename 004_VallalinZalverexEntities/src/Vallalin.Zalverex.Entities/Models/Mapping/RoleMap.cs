@@ -1,18 +1,19 @@
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class RoleMap : EntityTypeConfiguration<Role>
+    public class RoleMap : IEntityTypeConfiguration<Role>
     {
-        public RoleMap()
+        public void Configure(EntityTypeBuilder<Role> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("Roles", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.Name).HasColumnName("Name");
+            builder.ToTable("Roles", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.Name).HasColumnName("Name");
         }
     }
 }

@@ -1,22 +1,23 @@
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class SubscriptionDemandMap : EntityTypeConfiguration<SubscriptionDemand>
+    public class SubscriptionDemandMap : IEntityTypeConfiguration<SubscriptionDemand>
     {
-        public SubscriptionDemandMap()
+        public void Configure(EntityTypeBuilder<SubscriptionDemand> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("SubscriptionDemands", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.CustomerId).HasColumnName("CustomerId");
-            this.Property(t => t.SubscriptionTypeId).HasColumnName("SubscriptionTypeId");
-            this.Property(t => t.UserId).HasColumnName("UserId");
-            this.Property(t => t.CreateDate).HasColumnName("CreateDate");
-            this.Property(t => t.Status).HasColumnName("Status");
+            builder.ToTable("SubscriptionDemands", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.CustomerId).HasColumnName("CustomerId");
+            builder.Property(t => t.SubscriptionTypeId).HasColumnName("SubscriptionTypeId");
+            builder.Property(t => t.UserId).HasColumnName("UserId");
+            builder.Property(t => t.CreateDate).HasColumnName("CreateDate");
+            builder.Property(t => t.Status).HasColumnName("Status");
         }
     }
 }

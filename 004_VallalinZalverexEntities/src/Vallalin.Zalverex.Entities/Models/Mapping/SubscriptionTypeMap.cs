@@ -1,18 +1,19 @@
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class SubscriptionTypeMap : EntityTypeConfiguration<SubscriptionType>
+    public class SubscriptionTypeMap : IEntityTypeConfiguration<SubscriptionType>
     {
-        public SubscriptionTypeMap()
+        public void Configure(EntityTypeBuilder<SubscriptionType> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("SubscriptionTypes", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.MonthMultiplier).HasColumnName("MonthMultiplier");
+            builder.ToTable("SubscriptionTypes", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.MonthMultiplier).HasColumnName("MonthMultiplier");
         }
     }
 }

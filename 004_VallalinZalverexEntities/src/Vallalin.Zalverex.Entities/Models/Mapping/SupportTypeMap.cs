@@ -1,22 +1,23 @@
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class SupportTypeMap : EntityTypeConfiguration<SupportType>
+    public class SupportTypeMap : IEntityTypeConfiguration<SupportType>
     {
-        public SupportTypeMap()
+        public void Configure(EntityTypeBuilder<SupportType> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
             // Properties
-            this.Property(t => t.SupportType1)
+            builder.Property(t => t.SupportType1)
                 .HasMaxLength(100);
 
             // Table & Column Mappings
-            this.ToTable("SupportTypes", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.SupportType1).HasColumnName("SupportType");
+            builder.ToTable("SupportTypes", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.SupportType1).HasColumnName("SupportType");
         }
     }
 }

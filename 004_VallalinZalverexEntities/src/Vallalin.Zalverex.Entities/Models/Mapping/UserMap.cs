@@ -1,24 +1,25 @@
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class UserMap : EntityTypeConfiguration<User>
+    public class UserMap : IEntityTypeConfiguration<User>
     {
-        public UserMap()
+        public void Configure(EntityTypeBuilder<User> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("Users", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.UserName).HasColumnName("UserName");
-            this.Property(t => t.Email).HasColumnName("Email");
-            this.Property(t => t.FirstName).HasColumnName("FirstName");
-            this.Property(t => t.LastName).HasColumnName("LastName");
-            this.Property(t => t.CreateDate).HasColumnName("CreateDate");
-            this.Property(t => t.ModifiedDate).HasColumnName("ModifiedDate");
-            this.Property(t => t.IsActive).HasColumnName("IsActive");
+            builder.ToTable("Users", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.UserName).HasColumnName("UserName");
+            builder.Property(t => t.Email).HasColumnName("Email");
+            builder.Property(t => t.FirstName).HasColumnName("FirstName");
+            builder.Property(t => t.LastName).HasColumnName("LastName");
+            builder.Property(t => t.CreateDate).HasColumnName("CreateDate");
+            builder.Property(t => t.ModifiedDate).HasColumnName("ModifiedDate");
+            builder.Property(t => t.IsActive).HasColumnName("IsActive");
         }
     }
 }

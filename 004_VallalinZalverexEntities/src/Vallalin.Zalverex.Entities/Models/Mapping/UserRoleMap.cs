@@ -1,19 +1,20 @@
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class UserRoleMap : EntityTypeConfiguration<UserRole>
+    public class UserRoleMap : IEntityTypeConfiguration<UserRole>
     {
-        public UserRoleMap()
+        public void Configure(EntityTypeBuilder<UserRole> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
             // Table & Column Mappings
-            this.ToTable("UserRoles", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.UserId).HasColumnName("UserId");
-            this.Property(t => t.RoleId).HasColumnName("RoleId");
+            builder.ToTable("UserRoles", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.UserId).HasColumnName("UserId");
+            builder.Property(t => t.RoleId).HasColumnName("RoleId");
         }
     }
 }

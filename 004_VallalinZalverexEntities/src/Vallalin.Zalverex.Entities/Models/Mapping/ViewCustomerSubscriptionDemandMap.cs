@@ -1,25 +1,26 @@
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data.Entity.ModelConfiguration;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Vallalin.Zalverex.Entities.Models.Mapping
 {
-    public class ViewCustomerSubscriptionDemandMap : EntityTypeConfiguration<ViewCustomerSubscriptionDemand>
+    public class ViewCustomerSubscriptionDemandMap : IEntityTypeConfiguration<ViewCustomerSubscriptionDemand>
     {
-        public ViewCustomerSubscriptionDemandMap()
+        public void Configure(EntityTypeBuilder<ViewCustomerSubscriptionDemand> builder)
         {
             // Primary Key
-            this.HasKey(t => t.Id);
+            builder.HasKey(t => t.Id);
 
-            this.Property(t => t.Id)
-               .HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            builder.Property(t => t.Id)
+               .ValueGeneratedNever();
 
             // Table & Column Mappings
-            this.ToTable("CustomerSubscriptionDemands", "Zalverex");
-            this.Property(t => t.Id).HasColumnName("Id");
-            this.Property(t => t.CustomerCode).HasColumnName("CustomerCode");
-            this.Property(t => t.CompanyName).HasColumnName("CompanyName");
-            this.Property(t => t.CreateDate).HasColumnName("CreateDate");
-            this.Property(t => t.SubscriptionType).HasColumnName("SubscriptionType");
+            builder.ToTable("CustomerSubscriptionDemands", "Zalverex");
+            builder.Property(t => t.Id).HasColumnName("Id");
+            builder.Property(t => t.CustomerCode).HasColumnName("CustomerCode");
+            builder.Property(t => t.CompanyName).HasColumnName("CompanyName");
+            builder.Property(t => t.CreateDate).HasColumnName("CreateDate");
+            builder.Property(t => t.SubscriptionType).HasColumnName("SubscriptionType");
         }
     }
 }

@@ -1,19 +1,19 @@
 using Vallalin.Zalverex.Entities.Models;
-using System.Data.Entity;
+using System.Configuration;
+using Microsoft.EntityFrameworkCore;
 using Vallalin.Zalverex.Entities.Models.Mapping;
 
 namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 {
     public partial class ZalverexContext : DbContext
     {
-        static ZalverexContext()
+        public ZalverexContext()
         {
-            Database.SetInitializer<ZalverexContext>(null);
         }
 
-        public ZalverexContext()
-            : base("Name=ZalverexContext")
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
+            optionsBuilder.UseNpgsql(ConfigurationManager.ConnectionStrings["ZalverexContext"].ConnectionString);
         }
 
         public virtual DbSet<Authority> Authorities { get; set; }
@@ -71,43 +71,43 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         public virtual DbSet<ProductWaste> ProductWastes { get; set; }
         public virtual DbSet<ProductStop> ProductStops { get; set; }
 
-        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
-            modelBuilder.Configurations.Add(new CityMap());
-            modelBuilder.Configurations.Add(new CustomerAdressMap());
-            modelBuilder.Configurations.Add(new CustomerDemandCommentMap());
-            modelBuilder.Configurations.Add(new CustomerDemandFileMap());
-            modelBuilder.Configurations.Add(new CustomerDemandMap());
-            modelBuilder.Configurations.Add(new CustomerMap());
-            modelBuilder.Configurations.Add(new CorporateCustomerMap());
-            modelBuilder.Configurations.Add(new CustomerSubscriptionMap());
-            modelBuilder.Configurations.Add(new DistrictMap());
-            modelBuilder.Configurations.Add(new OperationClaimMap());
-            modelBuilder.Configurations.Add(new PasswordMap());
-            modelBuilder.Configurations.Add(new RoleMap());
-            modelBuilder.Configurations.Add(new SubscriptionDemandMap());
-            modelBuilder.Configurations.Add(new SubscriptionTypeMap());
-            modelBuilder.Configurations.Add(new SupportTypeMap());
-            modelBuilder.Configurations.Add(new UserRoleMap());
-            modelBuilder.Configurations.Add(new UserMap());
-            modelBuilder.Configurations.Add(new AuthorityMap());
-            modelBuilder.Configurations.Add(new AuthorityUserMap());
-            modelBuilder.Configurations.Add(new AuthorityRoleMap());
-            modelBuilder.Configurations.Add(new ViewCustomerSubscriptionDemandMap());
-            modelBuilder.Configurations.Add(new CustomerDemandsViewMap());
-            modelBuilder.Configurations.Add(new CustomerListViewMap());
-            modelBuilder.Configurations.Add(new MachineMap());
-            modelBuilder.Configurations.Add(new ShiftMap());
-            modelBuilder.Configurations.Add(new EmployeeMap());
-            modelBuilder.Configurations.Add(new MoldMap());
-            modelBuilder.Configurations.Add(new ComponentMap());
-            modelBuilder.Configurations.Add(new MixtureMap());
-            modelBuilder.Configurations.Add(new MixtureFormationMap());
-            modelBuilder.Configurations.Add(new SemiProductMap());
-            modelBuilder.Configurations.Add(new SemiProductDetailMap());
-            modelBuilder.Configurations.Add(new SemiProductFormationMap());
-            modelBuilder.Configurations.Add(new MachineSemiProductMap());
-            modelBuilder.Configurations.Add(new StickerMap());
+            modelBuilder.ApplyConfiguration(new CityMap());
+            modelBuilder.ApplyConfiguration(new CustomerAdressMap());
+            modelBuilder.ApplyConfiguration(new CustomerDemandCommentMap());
+            modelBuilder.ApplyConfiguration(new CustomerDemandFileMap());
+            modelBuilder.ApplyConfiguration(new CustomerDemandMap());
+            modelBuilder.ApplyConfiguration(new CustomerMap());
+            modelBuilder.ApplyConfiguration(new CorporateCustomerMap());
+            modelBuilder.ApplyConfiguration(new CustomerSubscriptionMap());
+            modelBuilder.ApplyConfiguration(new DistrictMap());
+            modelBuilder.ApplyConfiguration(new OperationClaimMap());
+            modelBuilder.ApplyConfiguration(new PasswordMap());
+            modelBuilder.ApplyConfiguration(new RoleMap());
+            modelBuilder.ApplyConfiguration(new SubscriptionDemandMap());
+            modelBuilder.ApplyConfiguration(new SubscriptionTypeMap());
+            modelBuilder.ApplyConfiguration(new SupportTypeMap());
+            modelBuilder.ApplyConfiguration(new UserRoleMap());
+            modelBuilder.ApplyConfiguration(new UserMap());
+            modelBuilder.ApplyConfiguration(new AuthorityMap());
+            modelBuilder.ApplyConfiguration(new AuthorityUserMap());
+            modelBuilder.ApplyConfiguration(new AuthorityRoleMap());
+            modelBuilder.ApplyConfiguration(new ViewCustomerSubscriptionDemandMap());
+            modelBuilder.ApplyConfiguration(new CustomerDemandsViewMap());
+            modelBuilder.ApplyConfiguration(new CustomerListViewMap());
+            modelBuilder.ApplyConfiguration(new MachineMap());
+            modelBuilder.ApplyConfiguration(new ShiftMap());
+            modelBuilder.ApplyConfiguration(new EmployeeMap());
+            modelBuilder.ApplyConfiguration(new MoldMap());
+            modelBuilder.ApplyConfiguration(new ComponentMap());
+            modelBuilder.ApplyConfiguration(new MixtureMap());
+            modelBuilder.ApplyConfiguration(new MixtureFormationMap());
+            modelBuilder.ApplyConfiguration(new SemiProductMap());
+            modelBuilder.ApplyConfiguration(new SemiProductDetailMap());
+            modelBuilder.ApplyConfiguration(new SemiProductFormationMap());
+            modelBuilder.ApplyConfiguration(new MachineSemiProductMap());
+            modelBuilder.ApplyConfiguration(new StickerMap());
         }
     }
 }

@@ -1,0 +1,9 @@
+using Vallalin.Zalverex.Entities.Models;
+using Vallalin.Core.DataAccess;
+
+namespace Vallalin.Zalverex.DataAccess.Abstract
+{
+    public interface ICustomerDemandViewDal : IEntityiRepository<CustomerDemandsView>
+    {
+    }
+}
