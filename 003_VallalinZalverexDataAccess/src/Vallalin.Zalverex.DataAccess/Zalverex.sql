@@ -481,7 +481,9 @@ LEFT JOIN "Zalverex"."SubscriptionTypes" t ON t."Id" = sd."SubscriptionTypeId";
 
 -- Seed rows
 
+-- Title 0 is the title of users saved without one (Account/NewUser, CreateAccount): EfUserDal joins Users to Titles.
 INSERT INTO "Zalverex"."Titles" ("Id", "TitleName") VALUES
+    (0, 'Kullanıcı'),
     (1, 'Yönetici')
 ON CONFLICT ("Id") DO NOTHING;
 

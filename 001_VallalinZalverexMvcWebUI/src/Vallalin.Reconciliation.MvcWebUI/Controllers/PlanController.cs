@@ -174,8 +174,6 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             model.YearList.Add(currentYear - 1);
             model.YearList.Add(currentYear);
             model.YearList.Add(currentYear + 1);
-            model.SelectedYearId = currentYear;
-            model.SelectedMonthId = DateTime.Today.Month;
 
             var machineList = _machineService.GetAll();
             model.MachineList = new List<MachineListInfo>();
@@ -205,6 +203,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             {
                 if (item.SemiProductId != 0 && item.Amount > 0)
                 {
+                    dataWorkOrderAdd = new Vallalin.Zalverex.Entities.Models.WorkOrder();
                     dataWorkOrderAdd.Date = item.Date;
                     dataWorkOrderAdd.MachineId = item.MachineId;
                     dataWorkOrderAdd.ShiftId = item.ShiftId;

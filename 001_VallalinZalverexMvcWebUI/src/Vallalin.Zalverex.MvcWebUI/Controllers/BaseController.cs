@@ -6,7 +6,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     public class BaseController : Controller
     {
-        public void AddAlert(string alertStyle, string message, bool dismissable)
+        public void AddAlert(string alertStyle, string message, bool dismissable = true)
         {
             var alerts = TempData.ContainsKey("TempDataAlerts")
                 ? (List<Alert>)TempData["TempDataAlerts"]

@@ -49,3 +49,50 @@ document.addEventListener("submit", function (e) {
     e.preventDefault();
     postJson(form.action, new FormData(form), form.getAttribute("data-target") ? function (d) { showResult(d, form.getAttribute("data-target")); } : null);
 });
+
+// Paged, searched and sorted table fed by a DataTables-style JSON action (User/GetList, Customer/GetList).
+function pagedTable(tableId, url, columns, extra) {
+    var t = document.getElementById(tableId), s = { draw: 0, start: 0, length: 10, search: "", col: 0, dir: "asc" };
+    var bar = document.createElement("div");
+    bar.innerHTML = "Ara: <input type='search' /> <button type='button'>&lt;</button> <span></span> <button type='button'>&gt;</button>";
+    t.parentNode.insertBefore(bar, t);
+    var input = bar.querySelector("input"), prev = bar.querySelectorAll("button")[0], next = bar.querySelectorAll("button")[1], info = bar.querySelector("span");
+    function load() {
+        var p = ["draw=" + (++s.draw), "start=" + s.start, "length=" + s.length, "search[value]=" + encodeURIComponent(s.search), "order[0][column]=" + s.col, "order[0][dir]=" + s.dir];
+        columns.forEach(function (c, i) { p.push("columns[" + i + "][name]=" + encodeURIComponent(c)); });
+        postJson(url, p.join("&"), function (d) {
+            if (!d || !d.data) { showResult(d); return; }
+            if (d.draw != s.draw) return;
+            t.innerHTML = "";
+            var head = t.insertRow();
+            columns.forEach(function (c, i) {
+                var th = document.createElement("th");
+                th.textContent = c + (i == s.col ? (s.dir == "asc" ? " ▲" : " ▼") : "");
+                th.style.cursor = "pointer";
+                th.onclick = function () { s.dir = s.col == i && s.dir == "asc" ? "desc" : "asc"; s.col = i; load(); };
+                head.appendChild(th);
+            });
+            if (extra) head.appendChild(document.createElement("th"));
+            d.data.forEach(function (r) {
+                var tr = t.insertRow();
+                columns.forEach(function (c) { tr.insertCell().textContent = r[c] === null || r[c] === undefined ? "" : r[c]; });
+                if (extra) tr.insertCell().innerHTML = extra(r);
+            });
+            info.textContent = (d.recordsFiltered ? s.start + 1 : 0) + "-" + Math.min(s.start + s.length, d.recordsFiltered) + " / " + d.recordsFiltered;
+            prev.disabled = s.start == 0;
+            next.disabled = s.start + s.length >= d.recordsFiltered;
+        });
+    }
+    input.oninput = function () { s.search = input.value; s.start = 0; load(); };
+    prev.onclick = function () { s.start = Math.max(0, s.start - s.length); load(); };
+    next.onclick = function () { s.start += s.length; load(); };
+    load();
+}
+
+// WorkOrder: show a PDF made on the server (App_Data file name) through WorkOrder/RenderPDF.
+function showPdf(fileName, target) {
+    var xhr = new XMLHttpRequest();
+    xhr.open("GET", "/WorkOrder/RenderPDF?fileName=" + encodeURIComponent(fileName));
+    xhr.onload = function () { document.getElementById(target || "result").innerHTML = xhr.responseText; };
+    xhr.send();
+}

@@ -1,7 +1,6 @@
 using Vallalin.Zalverex.Business.Abstract;
 using Vallalin.Zalverex.DataAccess.Abstract;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Core.Aspect.Caching;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

@@ -1,6 +1,5 @@
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Core.Entities;
-using Vallalin.Core.Utilities.Results;
 
 namespace Vallalin.Zalverex.Business.Abstract
 {

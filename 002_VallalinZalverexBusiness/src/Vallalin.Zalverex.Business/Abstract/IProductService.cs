@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Core.Entities;
-using Vallalin.Core.Utilities.Results;
 
 namespace Vallalin.Zalverex.Business.Abstract
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Core.Entities;
-using Vallalin.Core.Utilities.Results;
 
 namespace Vallalin.Zalverex.Business.Abstract
 {

@@ -1,7 +1,6 @@
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Core.Entities;
-using Vallalin.Core.Utilities.Results;
 using System;
 using System.Linq.Expressions;
 
@@ -12,6 +11,7 @@ namespace Vallalin.Zalverex.Business.Abstract
         User CheckUserName(UserInfoDTO loginUserInfoDto);
         bool CheckUserEmail(UserInfoDTO loginUserInfoDto);
         ServiceResult AddNewUser(UserInfoDTO userInfoDto);
+        void CreateNewUserPass(UserInfoDTO userInfoDto);
         ServiceResult UserLoginProcess(UserInfoDTO userInfoDto);
         ServiceResult UserListForPaging(string ordering, int start, int lenght, Expression<Func<User, bool>> filter = null);
         ServiceResult UserList(Expression<Func<User, bool>> filter = null);

@@ -1,7 +1,6 @@
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Core.Entities;
-using Vallalin.Core.Utilities.Results;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

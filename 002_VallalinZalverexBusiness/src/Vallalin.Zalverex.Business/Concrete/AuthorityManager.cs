@@ -3,9 +3,6 @@ using Vallalin.Zalverex.DataAccess.Abstract;
 using Vallalin.Zalverex.Entities.Models;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Vallalin.Core.Aspect.Logging;
-using Vallalin.Core.Logging;
-using Vallalin.Core.CrossCutting.Log4Net.ConfigurationManager;
 
 
 namespace Vallalin.Zalverex.Business.Concrete

@@ -111,6 +111,11 @@ namespace Vallalin.Zalverex.Business.Concrete
             return _serviceResult;
         }
 
+        public void Delete(CorporateCustomer entitiy)
+        {
+            _corporateCustomerDal.Delete(entitiy);
+        }
+
         public List<CorporateCustomer> GetAll(System.Linq.Expressions.Expression<Func<CorporateCustomer, bool>> filter = null)
         {
             return _corporateCustomerDal.GetList(filter);

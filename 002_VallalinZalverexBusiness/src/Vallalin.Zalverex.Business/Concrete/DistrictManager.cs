@@ -2,7 +2,6 @@ using Vallalin.Zalverex.Business.Abstract;
 using Vallalin.Zalverex.DataAccess.Abstract;
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Core.Aspect.Caching;
 using System;
 
 namespace Vallalin.Zalverex.Business.Concrete

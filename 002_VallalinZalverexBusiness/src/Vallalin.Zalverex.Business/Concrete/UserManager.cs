@@ -1,4 +1,5 @@
 using Vallalin.Zalverex.Business.Abstract;
+using Vallalin.Zalverex.Business.Aspects.Postsharp;
 using Vallalin.Zalverex.Business.BusinessAspect.Postsharp;
 using Vallalin.Zalverex.DataAccess.Abstract;
 using Vallalin.Zalverex.Entities.Concrete.DTOs;

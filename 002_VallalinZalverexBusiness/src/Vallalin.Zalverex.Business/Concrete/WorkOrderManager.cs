@@ -93,7 +93,7 @@ namespace Vallalin.Zalverex.Business.Concrete
                 var st = _productStopDal.GetList(c => c.WorkOrderProductId == item.WorkOrderProductId);
                 if (st != null)
                 {
-                    item.WasteList = st.Select(c => new ListModel
+                    item.StopList = st.Select(c => new ListModel
                     {
                         Id = c.Id,
                         ItemId = c.StopTypeId,

@@ -12,8 +12,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.WorkOrder
         public List<Entities.Models.User> Employees { get; set; } // Calisan Select Box Gönderildi
         public System.DateTime WorkitemSelectedDate { get; set; }
         public int SelectedShiftId { get; set; }
-        public List<WasteType> WasteTypes { get; set; }
-        public List<StopType> StopTypes { get; set; }
+        public List<Entities.Models.WasteType> WasteTypes { get; set; }
+        public List<Entities.Models.StopType> StopTypes { get; set; }
         public string SelectedWasteType { get; set; }
         public string SelectedStopType { get; set; }
         public List<EmployeeSelectList> EmployeeSelectList { get; set; } = new List<EmployeeSelectList>();

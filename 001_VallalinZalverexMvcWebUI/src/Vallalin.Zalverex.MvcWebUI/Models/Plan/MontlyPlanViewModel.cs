@@ -20,7 +20,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.Plan
 
         public int SelectedMachineId { get; set; }
         public List<Entities.Models.Shift> ShiftInfo { get; set; }
-        public List<Machine> MachineList2 { get; set; }
+        public List<Entities.Models.Machine> MachineList2 { get; set; }
     }
 
     public class MontlyTable
@@ -44,7 +44,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.Plan
     }
     public class MachineListInfo
     {
-        public Machine MachineInfo { get; set; }
+        public Entities.Models.Machine MachineInfo { get; set; }
         public bool HasPlanCurrentMonth { get; set; }
         public int Id { get; set; }
         public string Name { get; set; }

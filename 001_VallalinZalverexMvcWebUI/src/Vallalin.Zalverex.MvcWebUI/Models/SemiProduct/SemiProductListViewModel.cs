@@ -10,7 +10,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.SemiProduct
     public class SemiProductMold
     {
         public Entities.Models.SemiProduct SemiProduct { get; set; }
-        public Mold Mold { get; set; }
+        public Entities.Models.Mold Mold { get; set; }
     }
     public class SemiProductBrmCode
     {

@@ -20,7 +20,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.SemiProduct
         public SemiProductDetail SemiProductDetail { get; set; }
         public List<SemiProductBrmCode> SemiProductBirimCode { get; set; }
         public int SelectedMixId { get; set; }
-        public IList<Machine> MachineList { get; set; }
+        public IList<Entities.Models.Machine> MachineList { get; set; }
         public int SelectedMoldId { get; set; }
         public IEnumerable<SelectListModel> SelectListModel { get; set; }
         public string MixAmount { get; set; }

@@ -6,7 +6,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.WorkOrder
 {
     public class AddWorkOrderViewModel
     {
-        public List<Machine> MachineList { get; set; }
+        public List<Entities.Models.Machine> MachineList { get; set; }
         public List<Entities.Models.Shift> ShiftList { get; set; }
         public List<Entities.Models.User> UserList { get; set; }
         public DateTime WorkOrderDate { get; set; }

@@ -12,7 +12,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Models.WorkOrder
         public List<Entities.Models.User> Employees { get; set; } // Calisan Select Box Gönderildi
         public DateTime WorkitemSelectedDate { get; set; }
         public int SelectedShiftId { get; set; }
-        public List<Machine> MachineList { get; set; }
+        public List<Entities.Models.Machine> MachineList { get; set; }
         public List<Entities.Models.Shift> ShiftList { get; set; }
         public List<Entities.Models.User> UserList { get; set; }
         public DateTime WorkOrderDate { get; set; }

@@ -1,7 +1,6 @@
 using Vallalin.Zalverex.Business.Abstract;
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Zalverex.MvcWebUI.Models.RequestModels;
 using Microsoft.Office.Interop.Excel;
 using System;
 using System.Collections.Generic;

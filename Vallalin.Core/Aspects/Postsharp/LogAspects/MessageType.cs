@@ -1,0 +1,8 @@
+namespace Vallalin.Core.Aspects.Postsharp.LogAspects
+{
+    public enum MessageType
+    {
+        Info,
+        Error
+    }
+}
