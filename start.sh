@@ -39,6 +39,9 @@ http {
             include /etc/nginx/fastcgi_params;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
             fastcgi_param PATH_INFO "";
+            # Mono's FastCGI server turns HTTP_COOKIE into a header name with ToLower() in the request's culture;
+            # under tr-TR that gives "Cookıe" and no cookie is read. "COOKİE" lowers to "cookie" in tr-TR.
+            fastcgi_param HTTP_COOKİE \$http_cookie;
         }
     }
 }

@@ -501,6 +501,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         public FileStreamResult Print(int id)
         {
             var rootPath = Server.MapPath("/App_Data");
+            Directory.CreateDirectory(rootPath);
             var pdfFileName = "WorkAssignment" + id + ".pdf";
             var filePath = System.IO.Path.Combine(rootPath, pdfFileName);
 
@@ -522,11 +523,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         [HttpPost]
         public JsonResult AddProducedResult(WorkOrderDetailViewModel model)
         {
-            var workOrder = new WorkOrder()
-            {
-                Id = model.WorkOrderId,
-                StopTime = TimeSpan.Parse(model.StoppedTime)
-            };
+            var workOrder = _workOrderService.Get(model.WorkOrderId);
+            workOrder.StopTime = TimeSpan.Parse(model.StoppedTime);
             var result = _workOrderService.Update(workOrder);
             return Json(result, JsonRequestBehavior.AllowGet);
         }
