@@ -38,7 +38,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public Machine GetByMachineCode(string mCode)
         {
-            return _machineDal.Get(p => p.Name == mCode);
+            return _machineDal.Get(p => p.Code == mCode);
         }
 
         public void Update(Machine entity)
