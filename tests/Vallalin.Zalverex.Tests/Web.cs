@@ -144,7 +144,7 @@ namespace Vallalin.Zalverex.Tests
         public override Stream InputStream => new MemoryStream(_data);
         public override void SaveAs(string filename) => File.WriteAllBytes(filename, _data);
 
-        // A one-sheet .xlsx with inline strings, as Excel would save the rows.
+        // A one-sheet .xlsx of text cells (26 columns at most), as Excel saves the rows.
         public static Upload Xlsx(string name, params object[][] rows)
         {
             var sheet = new StringBuilder("<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
@@ -152,15 +152,8 @@ namespace Vallalin.Zalverex.Tests
             {
                 sheet.Append("<row r=\"" + (r + 1) + "\">");
                 for (int c = 0; c < rows[r].Length; c++)
-                {
-                    var cell = (char)('A' + c % 26) + "";
-                    if (c >= 26) cell = "A" + cell;
-                    var v = rows[r][c];
-                    if (v == null) continue;
-                    sheet.Append(v is string
-                        ? "<c r=\"" + cell + (r + 1) + "\" t=\"inlineStr\"><is><t>" + SecurityElementEscape((string)v) + "</t></is></c>"
-                        : "<c r=\"" + cell + (r + 1) + "\"><v>" + Convert.ToString(v, CultureInfo.InvariantCulture) + "</v></c>");
-                }
+                    if (rows[r][c] != null)
+                        sheet.Append("<c r=\"" + (char)('A' + c) + (r + 1) + "\" t=\"inlineStr\"><is><t>" + System.Security.SecurityElement.Escape((string)rows[r][c]) + "</t></is></c>");
                 sheet.Append("</row>");
             }
             sheet.Append("</sheetData></worksheet>");
@@ -179,8 +172,6 @@ namespace Vallalin.Zalverex.Tests
                         writer.Write(part.Value);
             return new Upload(name, stream.ToArray());
         }
-
-        static string SecurityElementEscape(string s) => System.Security.SecurityElement.Escape(s);
     }
 
     // Stands where the site would answer wkhtmltopdf: the print pages that the PDF jobs send it to.
