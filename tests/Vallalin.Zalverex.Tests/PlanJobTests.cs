@@ -22,6 +22,7 @@ namespace Vallalin.Zalverex.Tests
         public void J22_ExcelImports()
         {
             var u = Web.U();
+            var machine = new EfMachineDal().Add(new Machine { Code = "E" + u.Substring(0, 5), Name = "Ekstrüder" });
             var data = Web.Get<DataController>();
             Web.Page(data.MoldAddData(), "Data/MoldAddData");
             Web.Page(data.MixtureAddData(), "Data/MixtureAddData");
@@ -44,19 +45,10 @@ namespace Vallalin.Zalverex.Tests
             Assert.Equal(new object[] { "Conta", "Conta açıklama", mold.Id }, new object[] { product.Name, product.Description, product.MoldId });
             Assert.Equal(mixture.Id, new EfSemiProductFormationDal().Get(x => x.SemiProductId == product.Id).MixtureId);
 
-            Web.Page(Data(Upload.Xlsx("ozellik.xlsx", Row("Kod", "Ad", "Adet", "Ağırlık", "", "", "", "Göz"),
-                Row("YM" + u, "Conta", "800", "400", "", "", "", "4"))).SemiPrdDtlAddFromExcel(), "Data/SemiPrdDtlAddFromExcel");
+            Web.Page(Data(Upload.Xlsx("ozellik.xlsx", Row("Kod", "Ad", "Adet", "Ağırlık", "", "", "", "Göz", "", "Makine1"),
+                Row("YM" + u, "Conta", "800", "400", "", "", "", "4", "", machine.Code))).SemiPrdDtlAddFromExcel(), "Data/SemiPrdDtlAddFromExcel");
             var detail = new EfSemiProductDetailDal().Get(x => x.SemiProductId == product.Id);
             Assert.Equal(new object[] { 800m, 400m, 4 }, new object[] { detail.ShiftMaxPiece, detail.ShiftMaxWeight, detail.MoldCellAmount });
-        }
-
-        [Fact(Skip = "Bug: MachineManager.GetByMachineCode (002.../Concrete/MachineManager.cs line 41) compares Name, not Code, so SemiPrdDtlAddFromExcel throws NullReferenceException on a row that names a machine code.")]
-        public void SemiPrdDtlAddFromExcel_LinksTheMachinesOfTheRow()
-        {
-            var u = Web.U();
-            var machine = new EfMachineDal().Add(new Machine { Code = "E" + u.Substring(0, 5), Name = "Ekstrüder" });
-            Data(Upload.Xlsx("ozellik.xlsx", Row("Kod"), Row("YM" + u, "Conta", "800", "400", "", "", "", "4", "", machine.Code))).SemiPrdDtlAddFromExcel();
-            var product = new EfSemiProductDal().Get(x => x.Code == "YM" + u);
             Assert.Equal(machine.Id, new EfMachineSemiProductDal().Get(x => x.SemiProductId == product.Id).MachineId);
         }
 
@@ -82,13 +74,14 @@ namespace Vallalin.Zalverex.Tests
             Assert.Null(product.MoldId);
             Assert.Empty(new EfSemiProductFormationDal().GetList(x => x.SemiProductId == product.Id));
 
-            var details = Upload.Xlsx("ozellik.xlsx", Row("Kod"), Row("YD" + u, "Yeni ürün", "100", "50", "", "", "", "", "", "KISA", "E" + u));
+            var machine = new EfMachineDal().Add(new Machine { Code = "E" + u.Substring(0, 5) });
+            var details = Upload.Xlsx("ozellik.xlsx", Row("Kod"), Row("YD" + u, "Yeni ürün", "100", "50", "", "", "", "", "", machine.Code, "KISA", machine.Code + "X"));
             Data(details).SemiPrdDtlAddFromExcel();
             Data(details).SemiPrdDtlAddFromExcel();
             var created = new EfSemiProductDal().Get(x => x.Code == "YD" + u);
             Assert.Equal("Yeni ürün", created.Name);
             Assert.Equal(0, Assert.Single(new EfSemiProductDetailDal().GetList(x => x.SemiProductId == created.Id)).MoldCellAmount);
-            Assert.Empty(new EfMachineSemiProductDal().GetList(x => x.SemiProductId == created.Id));
+            Assert.Equal(machine.Id, Assert.Single(new EfMachineSemiProductDal().GetList(x => x.SemiProductId == created.Id)).MachineId);
         }
 
         [Fact]

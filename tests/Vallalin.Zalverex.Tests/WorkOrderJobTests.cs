@@ -92,7 +92,8 @@ namespace Vallalin.Zalverex.Tests
             Assert.StartsWith("Operatör", (string)Web.Json(c.AssignTask(0, p.Order.Id))["ReturnMessage"]);
             Assert.Equal(p.Product.Code, Web.Page<WorkOrderDetailViewModel>(c.WrkOrdResult(p.Order.Id), "WorkOrder/WrkOrdResult").PlanDetailDto.SemiProductCode);
             Assert.Equal(0, (int)Web.Json(c.AddProducedResult(new WorkOrderDetailViewModel { WorkOrderId = p.Order.Id, StoppedTime = "01:30" }))["ReturnCode"]);
-            Assert.Equal(TimeSpan.FromMinutes(90), new EfWorkOrderDal().Get(x => x.Id == p.Order.Id).StopTime);
+            var order = new EfWorkOrderDal().Get(x => x.Id == p.Order.Id);
+            Assert.Equal(new object[] { TimeSpan.FromMinutes(90), Plant.Day, p.Machine.Id }, new object[] { order.StopTime, order.Date, order.MachineId });
         }
 
         [Fact]
