@@ -96,3 +96,27 @@ function showPdf(fileName, target) {
     xhr.onload = function () { document.getElementById(target || "result").innerHTML = xhr.responseText; };
     xhr.send();
 }
+
+// Validators' client rules (data-val-* from Html.TextBoxFor/DropDownListFor): checked before any form posts; messages go to [data-valmsg-for] or #result.
+function validateForm(form) {
+    var ok = true, other = [];
+    form.querySelectorAll("[data-val=true]").forEach(function (el) {
+        var v = el.value, a = function (n) { return el.getAttribute("data-val-" + n); }, msg = null;
+        if (a("required") !== null && !v.trim()) msg = a("required");
+        else if (v && a("length") !== null && ((a("length-min") && v.length < +a("length-min")) || (a("length-max") && v.length > +a("length-max")))) msg = a("length");
+        else if (v && a("email") !== null && !/^[^@]+@[^@]+$/.test(v)) msg = a("email");
+        else if (v && a("regex") !== null && !new RegExp("^(?:" + a("regex-pattern") + ")$").test(v)) msg = a("regex");
+        var span = form.querySelector("[data-valmsg-for='" + el.name + "']");
+        if (span) { span.textContent = msg || ""; span.className = msg ? "field-validation-error" : "field-validation-valid"; }
+        else if (msg) other.push(msg);
+        if (msg) ok = false;
+    });
+    if (other.length) showResult({ ReturnMessage: other.join(" "), AlertType: "danger" });
+    return ok;
+}
+
+document.addEventListener("submit", function (e) {
+    if (validateForm(e.target)) return;
+    e.preventDefault();
+    e.stopPropagation();
+}, true);
