@@ -1,4 +1,7 @@
 using System;
+using System.Security;
+using System.Security.Principal;
+using System.Threading;
 using System.Web.Security;
 using Vallalin.Core.CrossCuttingConcerns.Security.Web;
 using Vallalin.Zalverex.Business.Abstract;
@@ -12,6 +15,17 @@ namespace Vallalin.Zalverex.Tests
     {
         static UserInfoDTO Info(User user, string password, string rePassword) =>
             new UserInfoDTO { User = user, Password = new Password { PasswordHash = password, RePassword = rePassword } };
+
+        [Fact]
+        public void AddNewUser_RefusesAUserWithOnlyTheExpertRole()
+        {
+            Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity("uzman"), new[] { "Expert" });
+            var u = Web.U().ToLowerInvariant();
+            var info = Info(new User { UserName = "e" + u, Email = u + "@e.local", FirstName = "Uzman", LastName = "Kişi", TitleId = 1 }, "a1", "a1");
+
+            Assert.Throws<SecurityException>(() => Web.Service<IUserService>().AddNewUser(info));
+            Assert.Null(Web.Service<IUserService>().CheckUserName(info));
+        }
 
         [Fact]
         public void AddNewUser_RefusesDifferentPasswords_UsedEmail_UsedName()

@@ -245,17 +245,20 @@ namespace Vallalin.Zalverex.Tests
         public void J21_SemiProductImages()
         {
             var p = new Plant();
-            byte[] png;
-            using (var image = new Bitmap(300, 200))
-            using (var stream = new MemoryStream())
+            Func<int, byte[]> Png = width =>
             {
-                image.Save(stream, ImageFormat.Png);
-                png = stream.ToArray();
-            }
+                using (var image = new Bitmap(width, 200))
+                using (var stream = new MemoryStream())
+                {
+                    image.Save(stream, ImageFormat.Png);
+                    return stream.ToArray();
+                }
+            };
+            var png = Png(300);
 
             var c = Web.Get<SemiProductController>("", null, new Upload("foto.png", png));
             var name = (string)Web.Json(c.ImageUpload(p.Product.Id));
-            Assert.Equal(p.Product.Id + "o1.png", name);
+            Assert.StartsWith(p.Product.Id + "o", name);
             Assert.Equal(png, File.ReadAllBytes(Path.Combine(Web.Root, "Image", name)));
             using (var thumb = Image.FromFile(Path.Combine(Web.Root, "Image/Thumb", name)))
                 Assert.Equal(new object[] { 150, 100, ImageFormat.Png }, new object[] { thumb.Width, thumb.Height, thumb.RawFormat });
@@ -263,7 +266,16 @@ namespace Vallalin.Zalverex.Tests
             var edit = Web.Page<SemiProductUpdateViewModel>(c.Update(p.Product.Id), "SemiProduct/Update");
             edit.FileNames.Add(name);
             c.Update(edit);
-            Assert.Equal(new[] { name }, Web.Page<SemiProductUpdateViewModel>(c.Update(p.Product.Id), "SemiProduct/Update").ImageList);
+
+            // A later upload gets a file of its own and leaves the first one as it was.
+            c = Web.Get<SemiProductController>("", null, new Upload("foto2.png", Png(400)));
+            var second = (string)Web.Json(c.ImageUpload(p.Product.Id));
+            Assert.NotEqual(name, second);
+            Assert.Equal(png, File.ReadAllBytes(Path.Combine(Web.Root, "Image", name)));
+            edit = Web.Page<SemiProductUpdateViewModel>(c.Update(p.Product.Id), "SemiProduct/Update");
+            edit.FileNames.Add(second);
+            c.Update(edit);
+            Assert.Equal(new[] { name, second }, Web.Page<SemiProductUpdateViewModel>(c.Update(p.Product.Id), "SemiProduct/Update").ImageList);
         }
     }
 }

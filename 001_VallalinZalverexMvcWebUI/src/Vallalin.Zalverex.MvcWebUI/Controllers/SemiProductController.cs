@@ -338,7 +338,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         public JsonResult ImageUpload(int semiProductId)
         {
             string fileNames = string.Empty;
-            int fileCount = 0;
+            int fileCount = System.IO.Directory.GetFiles(Server.MapPath("~/Image/"), semiProductId + "o*").Length;
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 fileCount++;

@@ -23,11 +23,12 @@ function table(rows) {
     return t;
 }
 
+// done gets the answer (parsed JSON, else its text), with this = the request (this.status).
 function postJson(url, body, done) {
     var xhr = new XMLHttpRequest();
     xhr.open("POST", url);
     if (!(body instanceof FormData)) xhr.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
-    xhr.onload = function () { var d; try { d = JSON.parse(xhr.responseText); } catch (e) { d = xhr.responseText; } (done || showResult)(d); };
+    xhr.onload = function () { var d; try { d = JSON.parse(xhr.responseText); } catch (e) { d = xhr.responseText; } (done || showResult).call(xhr, d); };
     xhr.send(body);
 }
 
