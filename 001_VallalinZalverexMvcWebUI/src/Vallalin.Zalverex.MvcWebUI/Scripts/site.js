@@ -24,11 +24,19 @@ function table(rows) {
 }
 
 // done gets the answer (parsed JSON, else its text), with this = the request (this.status).
+// A view answered instead ([ExceptionHandler]) gives its validation summary as a danger ReturnMessage.
 function postJson(url, body, done) {
     var xhr = new XMLHttpRequest();
     xhr.open("POST", url);
     if (!(body instanceof FormData)) xhr.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
-    xhr.onload = function () { var d; try { d = JSON.parse(xhr.responseText); } catch (e) { d = xhr.responseText; } (done || showResult).call(xhr, d); };
+    xhr.onload = function () {
+        var d; try { d = JSON.parse(xhr.responseText); } catch (e) {
+            d = xhr.responseText;
+            var summary = new DOMParser().parseFromString(d, "text/html").querySelector(".validation-summary-errors");
+            if (summary) d = { ReturnMessage: summary.textContent.trim(), AlertType: "danger" };
+        }
+        (done || showResult).call(xhr, d);
+    };
     xhr.send(body);
 }
 
