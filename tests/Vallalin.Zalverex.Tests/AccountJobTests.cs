@@ -40,7 +40,9 @@ namespace Vallalin.Zalverex.Tests
             Assert.Contains("Admin", identity.Roles);
 
             Web.Get<AccountController>("", Web.Admin);
-            Assert.Equal("Sistem Yöneticisi", Vallalin.Zalverex.MvcWebUI.Helpers.UserInfo.NameSurname(null).ToString());
+            Assert.Equal("Sistem Yöneticisi", HttpUtility.HtmlDecode(Vallalin.Zalverex.MvcWebUI.Helpers.UserInfo.NameSurname(null).ToString()));
+            Web.Get<AccountController>("", new User { Id = 1, UserName = "admin", Email = "admin@zalverex.local", FirstName = "Ali & Veli", LastName = "Ltd" });
+            Assert.Equal("Ali &amp; Veli Ltd", Vallalin.Zalverex.MvcWebUI.Helpers.UserInfo.NameSurname(null).ToString());
             var signedOut = (RedirectToRouteResult)Web.Get<AccountController>("", Web.Admin).LogOff();
             Assert.Equal("Login", signedOut.RouteValues["action"]);
             Assert.True(HttpContext.Current.Response.Cookies[FormsAuthentication.FormsCookieName].Expires < DateTime.Now);
@@ -84,7 +86,8 @@ namespace Vallalin.Zalverex.Tests
             var account = Web.Get<AccountController>("", user);
             Web.Page(account.AccountSettings(), "Account/AccountSettings");
 
-            Assert.Equal("Mevcut Şifreniz Hatalı", (string)Web.Json(account.ChangePassword(new AccountSettingsViewModel { CurrentPassword = "yanlis", NewPassword = "yeni1", ReNewPassword = "yeni1" }))["ReturnMessage"]);
+            var wrong = Web.Json(account.ChangePassword(new AccountSettingsViewModel { CurrentPassword = "yanlis", NewPassword = "yeni1", ReNewPassword = "yeni1" }));
+            Assert.Equal(new object[] { "Mevcut Şifreniz Hatalı", 1 }, new object[] { (string)wrong["ReturnMessage"], (int)wrong["ReturnCode"] });
             Assert.Equal(111, (int)Web.Json(account.ChangePassword(new AccountSettingsViewModel { CurrentPassword = "eski1", NewPassword = "yeni1", ReNewPassword = "yeni2" }))["ReturnCode"]);
             Assert.Equal(0, (int)Web.Json(account.ChangePassword(new AccountSettingsViewModel { CurrentPassword = "eski1", NewPassword = "yeni1", ReNewPassword = "yeni1" }))["ReturnCode"]);
             Assert.True(CanLogin(user.UserName, "yeni1"));
@@ -174,6 +177,8 @@ namespace Vallalin.Zalverex.Tests
             list.Single(x => x.Id == authority.Id).IsChecked = false;
             roleAuthorities.Update(list, role.Id);
             Assert.Null(new EfAuthorityRoleDal().Get(x => x.RoleId == role.Id));
+            roleAuthorities.ModelState.AddModelError("roleId", "Hatalı");
+            Assert.Same(list, Web.Page<List<AuthorityDTO>>(roleAuthorities.Update(list, role.Id), "AuthorityRole/Update"));
 
             authorities.Delete(authority.Id);
             Assert.Null(new EfAuthorityDal().Get(x => x.AuthorityName == name));

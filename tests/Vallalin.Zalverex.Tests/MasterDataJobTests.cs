@@ -221,6 +221,7 @@ namespace Vallalin.Zalverex.Tests
             var spf = (int)Web.Json(c.AddMixToProduct(new AddMixToSemiProductModel { semiProductId = id, mixId = p.Mixture.Id, rate = 100 }))["SemiProductId"];
             Assert.Equal(p.Mixture.Code, (string)Assert.Single(Web.Json(c.GetMixProduct(id)))["MixtureCode"]);
             var edit = Web.Page<SemiProductUpdateViewModel>(c.Update(id), "SemiProduct/Update");
+            Assert.Equal(new[] { p.Machine.Id }, edit.SelectedMachineVal);
             Assert.Equal(new object[] { code, p.Mold.Id, 250m, 1 }, new object[] { edit.SemiProduct.Code, edit.SelectedMoldId, edit.SemiProductDetail.ShiftMaxWeight, edit.SelectList.Count });
             Assert.Empty(Web.Json(c.RemoveMixFromProduct(spf))["SemiProductList"]);
             c.AddMixToProduct(new AddMixToSemiProductModel { semiProductId = id, mixId = p.Mixture.Id, rate = 50 });
@@ -276,6 +277,27 @@ namespace Vallalin.Zalverex.Tests
             edit.FileNames.Add(second);
             c.Update(edit);
             Assert.Equal(new[] { name, second }, Web.Page<SemiProductUpdateViewModel>(c.Update(p.Product.Id), "SemiProduct/Update").ImageList);
+
+            // A file that is no picture is refused and not kept.
+            c = Web.Get<SemiProductController>("", null, new Upload("notlar.txt", new byte[] { 65 }));
+            Assert.Throws<System.Web.HttpException>(() => c.ImageUpload(p.Product.Id));
+            Assert.Empty(Directory.GetFiles(Path.Combine(Web.Root, "Image"), p.Product.Id + "o*.txt"));
+        }
+
+        [Fact]
+        public void DecimalModelBinder_EmptyOrMissingFieldBindsNull_TooLargeIsAModelError()
+        {
+            Web.Begin();
+            var form = new NameValueCollectionValueProvider(new System.Collections.Specialized.NameValueCollection { { "Bos", "" }, { "Buyuk", "99999999999999999999999999999999" } }, System.Globalization.CultureInfo.CurrentCulture);
+            Func<string, ModelBindingContext> Field = name => new ModelBindingContext { ModelName = name, ValueProvider = form };
+            var binder = new Vallalin.Zalverex.MvcWebUI.Filters.DecimalModelBinder();
+            var empty = Field("Bos");
+            Assert.Null(binder.BindModel(null, empty));
+            Assert.True(empty.ModelState.IsValid);
+            Assert.Null(binder.BindModel(null, Field("Yok")));
+            var large = Field("Buyuk");
+            Assert.Null(binder.BindModel(null, large));
+            Assert.False(large.ModelState.IsValid);
         }
     }
 }

@@ -50,6 +50,10 @@ namespace Vallalin.Zalverex.Tests
             var detail = new EfSemiProductDetailDal().Get(x => x.SemiProductId == product.Id);
             Assert.Equal(new object[] { 800m, 400m, 4 }, new object[] { detail.ShiftMaxPiece, detail.ShiftMaxWeight, detail.MoldCellAmount });
             Assert.Equal(machine.Id, new EfMachineSemiProductDal().Get(x => x.SemiProductId == product.Id).MachineId);
+
+            // A file of the wrong type is refused and not kept.
+            Assert.Throws<HttpException>(() => Data(new Upload("notlar.txt", new byte[] { 65 })).MoldAddFromExcel());
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(Web.Root, "Content", "notlar.txt")));
         }
 
         [Fact]
@@ -75,12 +79,13 @@ namespace Vallalin.Zalverex.Tests
             Assert.Empty(new EfSemiProductFormationDal().GetList(x => x.SemiProductId == product.Id));
 
             var machine = new EfMachineDal().Add(new Machine { Code = "E" + u.Substring(0, 5) });
-            var details = Upload.Xlsx("ozellik.xlsx", Row("Kod"), Row("YD" + u, "Yeni ürün", "100", "50", "", "", "", "", "", machine.Code, "KISA", machine.Code + "X"));
+            var details = Upload.Xlsx("ozellik.xlsx", Row("Kod"), Row("YD" + u, "Yeni ürün", "", "50", "", "", "", "", "", machine.Code, "KISA", "Z" + u.Substring(0, 5), machine.Code + "X"));
             Data(details).SemiPrdDtlAddFromExcel();
             Data(details).SemiPrdDtlAddFromExcel();
             var created = new EfSemiProductDal().Get(x => x.Code == "YD" + u);
             Assert.Equal("Yeni ürün", created.Name);
-            Assert.Equal(0, Assert.Single(new EfSemiProductDetailDal().GetList(x => x.SemiProductId == created.Id)).MoldCellAmount);
+            var createdDetail = Assert.Single(new EfSemiProductDetailDal().GetList(x => x.SemiProductId == created.Id));
+            Assert.Equal(new object[] { 0m, 50m, 0 }, new object[] { createdDetail.ShiftMaxPiece, createdDetail.ShiftMaxWeight, createdDetail.MoldCellAmount });
             Assert.Equal(machine.Id, Assert.Single(new EfMachineSemiProductDal().GetList(x => x.SemiProductId == created.Id)).MachineId);
         }
 
@@ -98,13 +103,15 @@ namespace Vallalin.Zalverex.Tests
             Assert.Equal("Lütfen dosya seçimi yapınız.", plan.ViewBag.Error);
             plan.AcceptMonthlyPlan(new Upload("plan.csv", new byte[] { 65 }));
             Assert.StartsWith("Dosya tipiniz yanlış", (string)plan.ViewBag.Error);
-            var read = Web.Page<AcceptMontlyPlanViewModel>(plan.AcceptMonthlyPlan(Upload.Xlsx("plan.xlsx", Row("Kod", "Miktar"), Row(p.Product.Code, "1500"))), "Plan/AcceptMonthlyPlan");
-            Assert.Equal(new object[] { p.Product.Id, 1500 }, new object[] { read.SProductList.Single().SemiProductId, read.SProductList.Single().Amount });
-
             var missing = "YOK" + Web.U();
+            var read = Web.Page<AcceptMontlyPlanViewModel>(plan.AcceptMonthlyPlan(Upload.Xlsx("plan.xlsx", Row("Kod", "Miktar"), Row(p.Product.Code, "1500"), Row(missing, "3"), Row(other.Code, null))), "Plan/AcceptMonthlyPlan");
+            Assert.Equal(new object[] { p.Product.Id, 1500, other.Id, 0 }, read.SProductList.SelectMany(x => new object[] { x.SemiProductId, x.Amount }));
+
             var upload = Web.Json(Web.Get<PlanController>("monthId=5&yearId=2031", Web.Admin, Upload.Xlsx("plan.xlsx", Row("Kod", "Miktar"), Row(p.Product.Code, "1500"), Row(missing, "3"))).UploadExcel());
             Assert.Equal(0, (int)upload["ReturnCode"]);
             Assert.EndsWith("Tanımsız kodlar bulunmaktadir: " + missing + ";", (string)upload["ReturnMessage"]);
+            Assert.Equal(1, (int)Web.Json(Web.Get<PlanController>("monthId=5&yearId=2031", Web.Admin, new Upload("plan.txt", new byte[] { 65 })).UploadExcel())["ReturnCode"]);
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(Web.Root, "Content", "plan.txt")));
             Assert.Equal(1500, (int)Web.Json(plan.GetMonthlyPlan(2031, 5))["ResultValue"].Single(x => (int)x["SemiProduct"]["Id"] == p.Product.Id)["MonthlyGeneralPlan"]["Amount"]);
 
             var manual = Web.Json(plan.ManuelSemiProductAdd(other.Id, 20, 2031, 5));

@@ -88,7 +88,9 @@ namespace Vallalin.Zalverex.Tests
             Assert.Equal(new[] { 90, 5 }, new[] { new EfWorkOrderProductDal().Get(x => x.Id == p.Item.Id).ActualAmount, new EfWorkOrderProductDal().Get(x => x.Id == p.Item.Id).WasteAmount });
             Assert.Equal(1, new EfWorkOrderDal().Get(x => x.Id == p.Order.Id).EmployeeId);
 
-            Assert.Equal(0, (int)Web.Json(c.AssignTask(1, p.Order.Id))["ReturnCode"]);
+            var operatorUser = Web.NewUser("gorev1");
+            Assert.Equal(0, (int)Web.Json(c.AssignTask(operatorUser.Id, p.Order.Id))["ReturnCode"]);
+            Assert.Equal(operatorUser.Id, new EfWorkOrderDal().Get(x => x.Id == p.Order.Id).EmployeeId);
             Assert.StartsWith("Operatör", (string)Web.Json(c.AssignTask(0, p.Order.Id))["ReturnMessage"]);
             Assert.Equal(p.Product.Code, Web.Page<WorkOrderDetailViewModel>(c.WrkOrdResult(p.Order.Id), "WorkOrder/WrkOrdResult").PlanDetailDto.SemiProductCode);
             Assert.Equal(0, (int)Web.Json(c.AddProducedResult(new WorkOrderDetailViewModel { WorkOrderId = p.Order.Id, StoppedTime = "01:30" }))["ReturnCode"]);
@@ -135,6 +137,13 @@ namespace Vallalin.Zalverex.Tests
             Assert.Equal("%PDF", Head(((FileContentResult)c.GeneratePDF(name)).FileContents));
             Assert.Equal("%PDF", Head((FileStreamResult)c.PrintFromUrl(page)));
             Assert.Equal(3, Pages.Asked.Count(x => x == page));
+
+            // A detail saved without its mold cell amount still prints, with no cycle time.
+            var noCells = new Plant();
+            var detail = new EfSemiProductDetailDal().Get(x => x.SemiProductId == noCells.Product.Id);
+            detail.MoldCellAmount = null;
+            new EfSemiProductDetailDal().Update(detail);
+            Assert.Equal(0, Web.Page<ViewWorkOrderDetailViewModel>(c.ViewWorkOrderDetailPrint(noCells.Item.Id), "WorkOrder/ViewWorkOrderDetailPrint").CevrimZamani);
 
             Web.Page(c.View1(), "WorkOrder/View1");
             Web.Page(c.RenderPDF(), "WorkOrder/RenderPDF");

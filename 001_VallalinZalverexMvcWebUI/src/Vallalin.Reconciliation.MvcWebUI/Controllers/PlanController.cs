@@ -18,6 +18,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
     /// <summary>
     /// Plan Bilgileriyle ilgili tüm operasyonlar burada yapılacaktır.
     /// </summary>
+    [Authorize]
     public class PlanController : Controller
     {
         private ISemiProductService _semiProductService;
@@ -105,7 +106,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 model.MonthList.Add(new Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month
                 {
                     Id = i + 1,
-                    Name = CultureInfo.CurrentCulture.DateTimeFormat.MonthNames[i].ToString()
+                    Name = dateTimeFormat.MonthNames[i].ToString()
                 });
             }
             int currentYear = DateTime.Today.Year;
@@ -166,7 +167,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 model.MonthList.Add(new Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month
                 {
                     Id = i + 1,
-                    Name = CultureInfo.CurrentCulture.DateTimeFormat.MonthNames[i].ToString()
+                    Name = dateTimeFormat.MonthNames[i].ToString()
                 });
             }
             int currentYear = DateTime.Today.Year;
@@ -255,7 +256,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 model.MonthList.Add(new Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month
                 {
                     Id = i + 1,
-                    Name = CultureInfo.CurrentCulture.DateTimeFormat.MonthNames[i].ToString()
+                    Name = dateTimeFormat.MonthNames[i].ToString()
                 });
             }
 
@@ -291,33 +292,40 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 
                     //Read from excel file
                     Microsoft.Office.Interop.Excel.Application Excel = new Microsoft.Office.Interop.Excel.Application();
-                    Workbook wb = Excel.Workbooks.Open(path);
-                    dynamic sheet = wb.ActiveSheet;
-                    dynamic range = sheet.UsedRange;
-
-                    AcceptMontlyPlanViewModel model = new AcceptMontlyPlanViewModel();
-
-                    model.SProductList = new List<SemiProductDto>();
-
-                    for (int row = 2; row <= range.Rows.Count; row++)
+                    try
                     {
-                        SemiProductDto semiProductDto = new SemiProductDto();
+                        Workbook wb = Excel.Workbooks.Open(path);
+                        dynamic sheet = wb.ActiveSheet;
+                        dynamic range = sheet.UsedRange;
 
-                        semiProductDto.Code = Convert.ToString((range.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text);
-                        object value = (range.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
+                        AcceptMontlyPlanViewModel model = new AcceptMontlyPlanViewModel();
 
-                        semiProductDto.Amount = Convert.ToInt32(value);
-                        var spData = _semiProductService.GetByCode(semiProductDto.Code);
-                        semiProductDto.Code = spData.Code;
-                        semiProductDto.Description = spData.Description;
-                        semiProductDto.Name = spData.Name;
-                        semiProductDto.SemiProductId = spData.Id;
+                        model.SProductList = new List<SemiProductDto>();
 
-                        model.SProductList.Add(semiProductDto);
+                        for (int row = 2; row <= range.Rows.Count; row++)
+                        {
+                            SemiProductDto semiProductDto = new SemiProductDto();
+
+                            semiProductDto.Code = Convert.ToString((range.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text);
+                            object value = (range.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
+
+                            semiProductDto.Amount = int.TryParse(Convert.ToString(value), out int amount) ? amount : 0;
+                            var spData = _semiProductService.GetByCode(semiProductDto.Code);
+                            if (spData == null) continue;
+                            semiProductDto.Code = spData.Code;
+                            semiProductDto.Description = spData.Description;
+                            semiProductDto.Name = spData.Name;
+                            semiProductDto.SemiProductId = spData.Id;
+
+                            model.SProductList.Add(semiProductDto);
+                        }
+
+                        return View(model);
                     }
-                    Excel.Quit();
-
-                    return View(model);
+                    finally
+                    {
+                        Excel.Quit();
+                    }
                 }
                 else
                 {
@@ -350,6 +358,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                     string monthId = HttpContext.Request.Params.Get("monthId");
                     string yearId = HttpContext.Request.Params.Get("yearId");
 
+                    if (!excelFile.FileName.EndsWith("xls") && !excelFile.FileName.EndsWith("xlsx"))
+                        throw new HttpException(400, "Dosya tipiniz yanlış, lütfen '.xls' yada '.xlsx' uzantılı dosya yükleyiniz.");
                     string path = Server.MapPath("~/Content/" + Path.GetFileName(excelFile.FileName));
                     if (System.IO.File.Exists(path))
                         System.IO.File.Delete(path);
@@ -357,74 +367,80 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                     excelFile.SaveAs(path);
 
                     Microsoft.Office.Interop.Excel.Application Excel = new Microsoft.Office.Interop.Excel.Application();
-                    Workbook wb = Excel.Workbooks.Open(path);
-                    dynamic sheet = wb.ActiveSheet;
-                    dynamic range = sheet.UsedRange;
-
-                    AcceptMontlyPlanViewModel model = new AcceptMontlyPlanViewModel();
-
-                    model.SProductList = new List<SemiProductDto>();
-
-                    for (int row = 2; row <= range.Rows.Count; row++)
+                    try
                     {
-                        SemiProductDto semiProductDto = new SemiProductDto();
+                        Workbook wb = Excel.Workbooks.Open(path);
+                        dynamic sheet = wb.ActiveSheet;
+                        dynamic range = sheet.UsedRange;
 
-                        semiProductDto.Code = Convert.ToString((range.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text);
-                        if (semiProductDto.Code != string.Empty)
+                        AcceptMontlyPlanViewModel model = new AcceptMontlyPlanViewModel();
+
+                        model.SProductList = new List<SemiProductDto>();
+
+                        for (int row = 2; row <= range.Rows.Count; row++)
                         {
-                            dynamic value = (range.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
-                            if (value == null)
-                            {
-                                value = 0;
-                            }
-                            int result = 0;
-                            if (int.TryParse(value, out result))
-                            {
-                                semiProductDto.Amount = Convert.ToInt32(value);
+                            SemiProductDto semiProductDto = new SemiProductDto();
 
-                            }
-                            else
+                            semiProductDto.Code = Convert.ToString((range.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text);
+                            if (semiProductDto.Code != string.Empty)
                             {
-                                semiProductDto.Amount = 0;
-                            }
-                            var spData = _semiProductService.GetByCode(semiProductDto.Code);
-
-                            if (spData != null)
-                            {
-                                semiProductDto.Code = spData.Code;
-                                semiProductDto.Description = spData.Description;
-                                semiProductDto.Name = spData.Name;
-                                semiProductDto.SemiProductId = spData.Id;
-
-                                model.SProductList.Add(semiProductDto);
-
-                                _monthlyGeneralPlanService.AddMonthlyGeneralPlan(new Vallalin.Zalverex.Entities.Models.MonthlyGeneralPlan
+                                dynamic value = (range.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
+                                if (value == null)
                                 {
-                                    SemiProductId = semiProductDto.SemiProductId,
-                                    Month = Convert.ToInt16(monthId),
-                                    Year = Convert.ToInt16(yearId),
-                                    Amount = semiProductDto.Amount
-                                });
-                            }
-                            else
-                            {
-                                errorParams = errorParams + semiProductDto.Code.ToString() + ";";
-                            }
-                        }
+                                    value = 0;
+                                }
+                                int result = 0;
+                                if (int.TryParse(value, out result))
+                                {
+                                    semiProductDto.Amount = Convert.ToInt32(value);
 
+                                }
+                                else
+                                {
+                                    semiProductDto.Amount = 0;
+                                }
+                                var spData = _semiProductService.GetByCode(semiProductDto.Code);
+
+                                if (spData != null)
+                                {
+                                    semiProductDto.Code = spData.Code;
+                                    semiProductDto.Description = spData.Description;
+                                    semiProductDto.Name = spData.Name;
+                                    semiProductDto.SemiProductId = spData.Id;
+
+                                    model.SProductList.Add(semiProductDto);
+
+                                    _monthlyGeneralPlanService.AddMonthlyGeneralPlan(new Vallalin.Zalverex.Entities.Models.MonthlyGeneralPlan
+                                    {
+                                        SemiProductId = semiProductDto.SemiProductId,
+                                        Month = Convert.ToInt16(monthId),
+                                        Year = Convert.ToInt16(yearId),
+                                        Amount = semiProductDto.Amount
+                                    });
+                                }
+                                else
+                                {
+                                    errorParams = errorParams + semiProductDto.Code.ToString() + ";";
+                                }
+                            }
+
+                        }
+                        string errorMess = "";
+                        if (errorParams.Length > 0)
+                        {
+                            errorMess = "Tanımsız kodlar bulunmaktadir: " + errorParams;
+                        }
+                        _serviceResult.ResultValue = model.SProductList;
+                        _serviceResult.ReturnCode = 0;
+                        _serviceResult.ReturnMessage = "İşlem Başarıyla Tamamlandı. ";
+                        if (errorMess.Length > 0)
+                        {
+                            _serviceResult.ReturnMessage = _serviceResult.ReturnMessage + errorMess;
+                        }
                     }
-                    string errorMess = "";
-                    if (errorParams.Length > 0)
+                    finally
                     {
-                        errorMess = "Tanımsız kodlar bulunmaktadir: " + errorParams;
-                    }
-                    Excel.Quit();
-                    _serviceResult.ResultValue = model.SProductList;
-                    _serviceResult.ReturnCode = 0;
-                    _serviceResult.ReturnMessage = "İşlem Başarıyla Tamamlandı. ";
-                    if (errorMess.Length > 0)
-                    {
-                        _serviceResult.ReturnMessage = _serviceResult.ReturnMessage + errorMess;
+                        Excel.Quit();
                     }
                 }
             }
@@ -483,7 +499,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             if(monthlyGeneralPlan!=null)
                 _monthlyGeneralPlanService.Delete(monthlyGeneralPlan);
 
-            return Json(new { Sucsess = false, ErrorMessage = "" }, JsonRequestBehavior.AllowGet);
+            return Json(new { Sucsess = monthlyGeneralPlan != null, ErrorMessage = "" }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet]
@@ -563,6 +579,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             }, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public void DeleteBeforePlan(int year, int month, int machineId)
         {
             var dataMgpSP = _monthlyGeneralPlanService.GetMonthlyGeneralPlan(year, month, machineId);

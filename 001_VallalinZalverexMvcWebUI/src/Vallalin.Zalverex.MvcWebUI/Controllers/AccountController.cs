@@ -119,7 +119,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 result.ReturnMessage = "Mevcut Şifreniz Hatalı";
                 result.AlertType = "warning";
-                result.ReturnCode = 0;
+                result.ReturnCode = 1;
                 return Json(result, JsonRequestBehavior.AllowGet);
             }
             userInfoDto.Password.PasswordHash = model.NewPassword;

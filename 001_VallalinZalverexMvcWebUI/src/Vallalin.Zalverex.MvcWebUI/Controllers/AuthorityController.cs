@@ -7,6 +7,7 @@ using System.Web.Mvc;
 
 namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
+    [Authorize]
     public class AuthorityController : BaseController
     {
         private readonly IAuthorityService _authorityService;
@@ -28,12 +29,15 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(AuthorityAddViewModel authorityAddViewModel)
         {
             _authorityService.Add(authorityAddViewModel.Authority);
             return RedirectToAction("Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int authortyId)
         {
             Entities.Models.Authority authorty = _authorityService.Get(authortyId);

@@ -9,6 +9,7 @@ using System.Web.Mvc;
 
 namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
+    [Authorize]
     public class AuthorityRoleController : BaseController
     {
         private readonly IRoleService _roleService;
@@ -80,7 +81,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 return RedirectToAction("Index");
             }
             AddAlert("", "Hatayla Karşılaşıldı. Tekrar Kontrol Ediniz.");
-            return View();
+            return View(listItem);
         }
     }
 }

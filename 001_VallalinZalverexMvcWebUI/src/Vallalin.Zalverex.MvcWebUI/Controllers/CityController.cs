@@ -19,8 +19,11 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         {
 
             var data = _districtService.GetDistrictsListByCityId(cityId);
-            data.ResultValue = JsonConvert.SerializeObject(data.ResultValue);
-            data.ReturnMessage = "İşlem Başarıyla Tamamlanmıştır.";
+            if (data.ReturnCode == 0 && data.ResultValue != null)
+            {
+                data.ResultValue = JsonConvert.SerializeObject(data.ResultValue);
+                data.ReturnMessage = "İşlem Başarıyla Tamamlanmıştır.";
+            }
             return Json(data, JsonRequestBehavior.AllowGet);
         }
 

@@ -10,6 +10,7 @@ using Newtonsoft.Json;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class ComponentController : BaseController
     {
 
@@ -41,6 +42,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(ComponentAddViewModel ComponentAddViewModel)
         {
             
@@ -77,6 +79,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(ComponentUpdateViewModel ComponentUpdateViewModel)
         {
 
@@ -95,6 +98,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             return RedirectToAction("Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int ComponentId)
         {
             var Component = _ComponentService.Get(ComponentId);

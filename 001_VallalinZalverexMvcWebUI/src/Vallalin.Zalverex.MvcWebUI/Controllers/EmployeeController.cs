@@ -5,6 +5,7 @@ using Vallalin.Zalverex.MvcWebUI.Models.Employee;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class EmployeeController : Controller
     {
         private IEmployeeService _employeeService;
@@ -28,6 +29,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(EmployeeAddViewModel employeeAddViewModel)
         {
                     
@@ -53,6 +55,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(EmployeeUpdateViewModel employeeUpdateViewModel)
         {
         
@@ -64,6 +67,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int EmployeeId)
         {
             var personel = _employeeService.Get(EmployeeId);

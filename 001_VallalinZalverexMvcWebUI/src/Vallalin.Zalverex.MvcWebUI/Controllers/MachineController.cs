@@ -5,6 +5,7 @@ using Vallalin.Zalverex.MvcWebUI.Models.Machine;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class MachineController : Controller
     {
         private IMachineService _machineService;
@@ -29,6 +30,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(MachineAddViewModel machineAddViewModel)
         {
 
@@ -54,6 +56,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(MachineUpdateViewModel machineUpdateViewModel)
         {
         
@@ -64,6 +67,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             return RedirectToAction("Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int machineId)
         {
             var machine = _machineService.Get(machineId); 

@@ -8,6 +8,7 @@ using Vallalin.Reconciliation.MvcWebUI.Models;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class MixtureController : BaseController
     {
 
@@ -142,6 +143,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int MixtureId)
         {
             var Mixture = _MixtureService.Get(MixtureId);

@@ -5,6 +5,7 @@ using Vallalin.Zalverex.MvcWebUI.Models.Mold;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class MoldController : Controller
     {
         private IMoldService _MoldService;
@@ -31,6 +32,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(MoldAddViewModel MoldAddViewModel)
         {
 
@@ -61,6 +63,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(MoldUpdateViewModel MoldUpdateViewModel)
         {
         
@@ -72,6 +75,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int MoldId)
         {
             var Mold = _MoldService.Get(MoldId);

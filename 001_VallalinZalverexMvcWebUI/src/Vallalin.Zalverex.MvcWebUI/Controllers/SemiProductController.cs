@@ -13,6 +13,7 @@ using System.Web.Mvc;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class SemiProductController : Zalverex.MvcWebUI.Controllers.BaseController
     {
         private ISemiProductService _SemiProductService;
@@ -152,8 +153,9 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         public ActionResult RemoveMixFromProduct(int productMixId)
         {
             SemiProductFormation spf = _SemiProductFormationService.Get(productMixId);
-            _SemiProductFormationService.Delete(spf);
-            var SemiProductList = _SemiProductFormationService.GetListByProductId(spf.SemiProductId ?? 0);
+            if (spf != null)
+                _SemiProductFormationService.Delete(spf);
+            var SemiProductList = _SemiProductFormationService.GetListByProductId(spf?.SemiProductId ?? 0);
 
             return Json(new { Result = false, ResultMessage = "", SemiProductList = SemiProductList });
         }
@@ -221,7 +223,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 int i = 0;
                 foreach (MachineSemiProduct item in MachineListByMachineSemiProduct)
                 {
-                    UpdateViewModel.SelectedMachineVal[i] = item.Id;
+                    UpdateViewModel.SelectedMachineVal[i] = item.MachineId;
                     i++;
                 }
             }
@@ -292,6 +294,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         /// </summary>
         /// <param name="SemiProductId"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int SemiProductId)
 
         {
@@ -347,6 +351,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 int length = file.ContentLength;
                 string[] uzanti = file.FileName.Split('.');
                 string fileUzanti = "." + uzanti[uzanti.Length - 1];
+                if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(fileUzanti.ToLowerInvariant()))
+                    throw new HttpException(400, "Resim yüklenemedi.");
                 string imgName = semiProductId.ToString() + "o" + fileCount + fileUzanti;
                 var stream = file.InputStream;
                 file.SaveAs(Server.MapPath("~/Image/") + imgName);
@@ -380,7 +386,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             List<Machine> MachineListByMachineSemiProduct = _MachineSemiProductService.GetAvaibleMachineBySmp(smpId);
             SemiProductUpdateViewModel semiProductUpdateViewModel = new SemiProductUpdateViewModel();
             List<Machine> MachineList = _MachineService.GetAll();
-            string[] machineIdList = new String[MachineListByMachineSemiProduct.Count];
+            string[] machineIdList = new String[MachineListByMachineSemiProduct?.Count ?? 0];
             if (MachineListByMachineSemiProduct != null)
             {
                 int i = 0;

@@ -6,6 +6,7 @@ using System.Web.Mvc;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class ShiftController : Controller
     {
         private IShiftService _shiftService;
@@ -44,6 +45,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         /// <param name="shiftAddViewModel"></param>
         /// <returns></returns>
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(ShiftAddViewModel shiftAddViewModel)
         {
             Shift Shift = shiftAddViewModel.Shift;   // gets data from view's request and stores in a temporary variable.
@@ -70,6 +72,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         /// <param name="shiftUpdateViewModel"></param>
         /// <returns></returns>
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(ShiftUpdateViewModel shiftUpdateViewModel)
         {
             Shift Shift = shiftUpdateViewModel.Shift;
@@ -83,6 +86,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         /// </summary>
         /// <param name="ShiftId"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int ShiftId)
         {
             Shift Shift = _shiftService.Get(ShiftId);

@@ -5,6 +5,7 @@ using Vallalin.Zalverex.MvcWebUI.Models.StopType;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class StopTypeController : Controller
     { 
         private IStopTypeService _StopTypeService;
@@ -31,6 +32,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(StopTypeAddViewModel StopTypeAddViewModel)
         {
              
@@ -56,6 +58,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(StopTypeUpdateViewModel StopTypeUpdateViewModel)
         {
         
@@ -67,6 +70,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int StopTypeId)
         {
             var StopType = _StopTypeService.Get(StopTypeId);

@@ -5,6 +5,7 @@ using Vallalin.Zalverex.MvcWebUI.Models.WasteType;
 
 namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 {
+    [Authorize]
     public class WasteTypeController : Controller
     {
         private IWasteTypeService _WasteTypeService;
@@ -30,6 +31,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(WasteTypeAddViewModel WasteTypeAddViewModel)
         {
 
@@ -55,6 +57,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Update(WasteTypeUpdateViewModel WasteTypeUpdateViewModel)
         {
         
@@ -66,6 +69,8 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int WasteTypeId)
         {
             var WasteType = _WasteTypeService.Get(WasteTypeId);

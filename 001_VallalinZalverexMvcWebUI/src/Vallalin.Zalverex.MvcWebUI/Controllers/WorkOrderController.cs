@@ -100,7 +100,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
 
             viewModel.Shifts = _shiftService.GetAll();
             viewModel.WorkitemSelectedDate = DateTime.Today;
-            viewModel.WorkOrderDate = DateTime.Today;
+            if (date == null) viewModel.WorkOrderDate = DateTime.Today;
             viewModel.Employees = _userService.UserList(x=>x.TitleId!=null).ResultValue as List<User>;
             viewModel.Employees.Insert(0, new User { Id = 0, FirstName = "Seçiniz" });
             viewModel.WasteTypes = _wasteTypeService.GetAll();
@@ -164,7 +164,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             var semiProduct = _semiProductService.Get(woProduct.SemiProductId);
             var semiProductDetail = _semiProductDetailService.GetByProductId(woProduct.SemiProductId);
             viewModel.MoldCellAmount = semiProductDetail.MoldCellAmount ?? 0;
-            viewModel.CevrimZamani = Convert.ToInt32(28800 / ((semiProductDetail.ShiftMaxPiece ?? 0) / (semiProductDetail.MoldCellAmount ?? 0)));
+            viewModel.CevrimZamani = semiProductDetail.ShiftMaxPiece > 0 && semiProductDetail.MoldCellAmount > 0 ? Convert.ToInt32(28800 / ((semiProductDetail.ShiftMaxPiece ?? 0) / (semiProductDetail.MoldCellAmount ?? 0))) : 0;
 
             var mixBySemiProductCompDto = _semiProductFormationService.GetListByProductId(woProduct.SemiProductId);
             foreach (var item in mixBySemiProductCompDto)
@@ -181,7 +181,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             viewModel.SemiProductByWorkOrderDto.CompletedAmound = woProduct.ActualAmount;
             viewModel.SemiProductByWorkOrderDto.WasteAmount = woProduct.WasteAmount;
 
-            if (semiProductDetail.ShiftMaxWeight>0)
+            if (semiProductDetail.ShiftMaxWeight>0 && semiProductDetail.ShiftMaxPiece>0)
             {
                 viewModel.SemiProductByWorkOrderDto.PlanedWeight = ((decimal)woProduct.PlannedAmount / semiProductDetail.ShiftMaxPiece * semiProductDetail.ShiftMaxWeight).Value;
                 viewModel.SemiProductByWorkOrderDto.CompletedWeight = ((decimal)woProduct.ActualAmount / semiProductDetail.ShiftMaxPiece * semiProductDetail.ShiftMaxWeight).Value;
@@ -209,7 +209,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 if (workOrder.EmployeeId!=0)
                 {
                     var user = _userService.UserList(p => p.Id == workOrder.EmployeeId).ResultValue as List<User>;
-                    if (user != null) viewModel.EmployeeName = user.FirstOrDefault().DisplayName;
+                    if (user != null) viewModel.EmployeeName = user.FirstOrDefault()?.DisplayName;
                 }  
             }
             
@@ -238,7 +238,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             viewModel.SemiProductByWorkOrderDto.PlanedAmound = woProduct.PlannedAmount;
             viewModel.SemiProductByWorkOrderDto.CompletedAmound = woProduct.ActualAmount;
             viewModel.SemiProductByWorkOrderDto.WasteAmount = woProduct.WasteAmount;
-            if (semiProductDetail.ShiftMaxWeight>0)
+            if (semiProductDetail.ShiftMaxWeight>0 && semiProductDetail.ShiftMaxPiece>0)
             {
                 viewModel.SemiProductByWorkOrderDto.PlanedWeight = ((decimal)woProduct.PlannedAmount / semiProductDetail.ShiftMaxPiece * semiProductDetail.ShiftMaxWeight).Value;
                 viewModel.SemiProductByWorkOrderDto.CompletedWeight = ((decimal)woProduct.ActualAmount / semiProductDetail.ShiftMaxPiece * semiProductDetail.ShiftMaxWeight).Value;
@@ -265,7 +265,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                 if (workOrder.EmployeeId != 0)
                 {
                     var user = _userService.UserList(p => p.Id == workOrder.EmployeeId).ResultValue as List<User>;
-                    if (user != null) viewModel.EmployeeName = user.FirstOrDefault().DisplayName;
+                    if (user != null) viewModel.EmployeeName = user.FirstOrDefault()?.DisplayName;
                 }
             }
            
@@ -317,7 +317,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                         if (workOrder.EmployeeId != 0)
                         {
                             var user = _userService.UserList(p => p.Id == workOrder.EmployeeId).ResultValue as List<User>;
-                            if (user != null) viewModel.EmployeeName = user.FirstOrDefault().DisplayName;
+                            if (user != null) viewModel.EmployeeName = user.FirstOrDefault()?.DisplayName;
                             viewModel.EmployeeId = workOrder.EmployeeId ?? 0;
                         }
                     }
@@ -481,11 +481,12 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             {
                 if (userId > 0 && dpId > 0)
                 {
-                    var workOrder = new WorkOrder();
+                    var workOrder = _workOrderService.Get(dpId);
                     workOrder.EmployeeId = userId;
                     workOrder.CreateUserId = identity.UserId;
                     workOrder.CreatedOn = DateTime.Now;
-                    var result = _workOrderService.Add(workOrder);
+                    _workOrderService.Update(workOrder);
+                    var result = workOrder;
                     _serviceResult.ResultValue = result;
                     _serviceResult.ReturnMessage = "İşlem Başarıyla Tamamlandı";
                     _serviceResult.ReturnCode = 0;
@@ -552,7 +553,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                     {
                         var user = _userService.UserList(p => p.Id == workOrder.EmployeeId).ResultValue as List<User>;
                         if (user != null)
-                            viewModel.EmployeeName = user.FirstOrDefault().DisplayName;
+                            viewModel.EmployeeName = user.FirstOrDefault()?.DisplayName;
                     }
                 }
                 stickers.AddRange(_stickerService.GetAll(p => p.WorkOrderProductId == workOrderProductId));
@@ -695,7 +696,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                     {
                         var user = _userService.UserList(p => p.Id == workOrder.EmployeeId).ResultValue as List<User>;
                         if (user != null)
-                            viewModel.EmployeeName = user.FirstOrDefault().DisplayName;
+                            viewModel.EmployeeName = user.FirstOrDefault()?.DisplayName;
                     }
                 }
 
@@ -708,7 +709,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         public ActionResult PrintFromUrl(string url)
         {
             var urlArray = url.Split('?')[1].Split('=');
-            var savePath = System.IO.Path.Combine(Server.MapPath("/Content"),urlArray[0]+ urlArray[1] + ".pdf");
+            var savePath = System.IO.Path.Combine(Server.MapPath("/Content"), System.IO.Path.GetFileName(urlArray[0]+ urlArray[1] + ".pdf"));
             var htmlToPdf = new HtmlToPdfConverter();
 
             htmlToPdf.Margins = new PageMargins
@@ -778,7 +779,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
         public ActionResult GeneratePDF(string fileName)
         {
             var filePath = Server.MapPath("/App_Data/");
-            filePath = $"{filePath}{fileName}";
+            filePath = $"{filePath}{System.IO.Path.GetFileName(fileName)}";
             var contents = System.IO.File.ReadAllBytes(filePath);
 
             return File(contents, "application/pdf");

@@ -10,13 +10,14 @@ namespace Vallalin.Zalverex.MvcWebUI.Filters
         public object BindModel(ControllerContext controllerContext, ModelBindingContext bindingContext)
         {
             ValueProviderResult valueProviderResult = bindingContext.ValueProvider.GetValue(bindingContext.ModelName);
+            if (valueProviderResult == null || valueProviderResult.AttemptedValue == "") return null;
             ModelState modelState = new ModelState { Value = valueProviderResult };
             object actualValue = null;
             try
             {
                 actualValue = Convert.ToDecimal(valueProviderResult.AttemptedValue, CultureInfo.CurrentCulture);
             }
-            catch (FormatException e)
+            catch (Exception e) when (e is FormatException || e is OverflowException)
             {
                 modelState.Errors.Add(e);
             }

@@ -16,7 +16,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Helpers
                 return new MvcHtmlString("");
             }
 
-            return new MvcHtmlString(Ident.FirstName + " " + Ident.LastName);
+            return new MvcHtmlString(HttpUtility.HtmlEncode(Ident.FirstName + " " + Ident.LastName));
         }
         public static MvcHtmlString Email(this HtmlHelper helper)
         {
@@ -26,7 +26,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Helpers
                 return new MvcHtmlString("");
             }
 
-            return new MvcHtmlString(Ident.Email);
+            return new MvcHtmlString(HttpUtility.HtmlEncode(Ident.Email));
         }
         public static MvcHtmlString UserTitle(this HtmlHelper helper)
         {
@@ -36,7 +36,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Helpers
                 return new MvcHtmlString("");
             }
 
-            return new MvcHtmlString(Ident.Title);
+            return new MvcHtmlString(HttpUtility.HtmlEncode(Ident.Title));
         }
     }
 }

@@ -9,6 +9,7 @@ using System.Web.Mvc;
 
 namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
+    [Authorize]
     public class DataController : Controller
     {
         private readonly IMoldService _moldService;
@@ -63,6 +64,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 HttpPostedFileBase file = Request.Files[i]; //Uploaded file
 
+                if (!file.FileName.EndsWith("xls") && !file.FileName.EndsWith("xlsx"))
+                    throw new HttpException(400, "Dosya tipiniz yanlış, lütfen '.xls' yada '.xlsx' uzantılı dosya yükleyiniz.");
                 //To Save Excel File to server save the physical loaction as below
                 string path = Server.MapPath("~/Content/" + System.IO.Path.GetFileName(file.FileName));
                 if (System.IO.File.Exists(path))
@@ -74,27 +77,30 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
                 //Create COM Objects.
                 Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-                Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
-                Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
-                Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
-
-                for (int row = 2; row <= excelRange.Rows.Count; row++)
+                try
                 {
-                    Mold mold = new Mold();
+                    Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
+                    Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
+                    Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
 
-                    mold.Code = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
-                    if (mold.Code != "" && mold.Code != null && mold.Code != "0")
+                    for (int row = 2; row <= excelRange.Rows.Count; row++)
                     {
-                        mold.Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
-                        mold.Description = (excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text;
-                        _moldService.Add(mold);
+                        Mold mold = new Mold();
+
+                        mold.Code = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
+                        if (mold.Code != "" && mold.Code != null && mold.Code != "0")
+                        {
+                            mold.Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
+                            mold.Description = (excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text;
+                            _moldService.Add(mold);
+                        }
+
                     }
-
                 }
-
-
-
-                excelApp.Quit();
+                finally
+                {
+                    excelApp.Quit();
+                }
             }
 
 
@@ -121,6 +127,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 HttpPostedFileBase file = Request.Files[i]; //Uploaded file
 
+                if (!file.FileName.EndsWith("xls") && !file.FileName.EndsWith("xlsx"))
+                    throw new HttpException(400, "Dosya tipiniz yanlış, lütfen '.xls' yada '.xlsx' uzantılı dosya yükleyiniz.");
                 //To Save Excel File to server save the physical loaction as below
                 string path = Server.MapPath("~/Content/" + System.IO.Path.GetFileName(file.FileName));
                 if (System.IO.File.Exists(path))
@@ -132,122 +140,128 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
                 //Create COM Objects.
                 Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-                Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
-                Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
-                Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
-
-                for (int row = 2; row <= excelRange.Rows.Count; row++)
+                try
                 {
-                    SemiProduct semiProduct = new SemiProduct();
+                    Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
+                    Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
+                    Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
 
-                    semiProduct.Code = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
-                    if (semiProduct.Code != "" && semiProduct.Code != null && semiProduct.Code != "0")
+                    for (int row = 2; row <= excelRange.Rows.Count; row++)
                     {
-                        
-                        string moldCode = (excelRange.Cells[row, 7] as Microsoft.Office.Interop.Excel.Range).Text;
-                        if(moldCode !=null || moldCode !="")
-                        {
-                            Mold mold = _moldService.Get(moldCode);
-                            if(mold !=null)
-                            {
-                                semiProduct.MoldId = mold.Id;
-                            }
-                        }
-                        semiProduct.Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
-                        
-                        semiProduct.Description = (excelRange.Cells[row, 12] as Microsoft.Office.Interop.Excel.Range).Text;
-                       SemiProduct newSemiProduct = _semiProductService.Add(semiProduct);
+                        SemiProduct semiProduct = new SemiProduct();
 
-                        if (newSemiProduct.Id>0)
+                        semiProduct.Code = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
+                        if (semiProduct.Code != "" && semiProduct.Code != null && semiProduct.Code != "0")
                         {
-                            String mix1Code = (excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text;
-                            if (mix1Code != null)
+                        
+                            string moldCode = (excelRange.Cells[row, 7] as Microsoft.Office.Interop.Excel.Range).Text;
+                            if(moldCode !=null && moldCode !="")
                             {
-                                Mixture mix1 = _mixtureService.GetByCode(mix1Code);
-                                if (mix1 != null)
+                                Mold mold = _moldService.Get(moldCode);
+                                if(mold !=null)
                                 {
-                                    string rate = string.Empty;
-                                    decimal rateDecimal = 0;
+                                    semiProduct.MoldId = mold.Id;
+                                }
+                            }
+                            semiProduct.Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text;
+                        
+                            semiProduct.Description = (excelRange.Cells[row, 12] as Microsoft.Office.Interop.Excel.Range).Text;
+                           SemiProduct newSemiProduct = _semiProductService.Add(semiProduct);
 
-                                    rate = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
-                                    if (rate!="")
+                            if (newSemiProduct.Id>0)
+                            {
+                                String mix1Code = (excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text;
+                                if (mix1Code != null)
+                                {
+                                    Mixture mix1 = _mixtureService.GetByCode(mix1Code);
+                                    if (mix1 != null)
                                     {
-                                        rate = rate.Split('%')[0].ToString();
-                                        rateDecimal = Convert.ToDecimal(rate) * 100;
-                                    }
+                                        string rate = string.Empty;
+                                        decimal rateDecimal = 0;
+
+                                        rate = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        if (rate!="")
+                                        {
+                                            rate = rate.Split('%')[0].ToString();
+                                            rateDecimal = Convert.ToDecimal(rate) * 100;
+                                        }
                                    
-                                    _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix1.Id, SemiProductId = newSemiProduct.Id, Rate = rateDecimal });
-                                }
-
-                            }
-
-                            String mix2Code = (excelRange.Cells[row, 4] as Microsoft.Office.Interop.Excel.Range).Text;
-                            if (mix2Code != null)
-                            {
-                                Mixture mix2 = _mixtureService.GetByCode(mix2Code);
-                                if (mix2 != null)
-                                {
-                                    string rate = string.Empty;
-                                    decimal rateDecimal = 0;
-
-                                    rate = (excelRange.Cells[row, 9] as Microsoft.Office.Interop.Excel.Range).Text;
-                                    if (rate != "")
-                                    {
-                                        rate = rate.Split('%')[0].ToString();
-                                        rateDecimal = Convert.ToDecimal(rate) * 100;
+                                        _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix1.Id, SemiProductId = newSemiProduct.Id, Rate = rateDecimal });
                                     }
-                                    _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix2.Id, SemiProductId = newSemiProduct.Id , Rate= rateDecimal});
+
                                 }
 
-                            }
-
-                            String mix3Code = (excelRange.Cells[row, 5] as Microsoft.Office.Interop.Excel.Range).Text;
-                            if (mix3Code != null)
-                            {
-                                Mixture mix3 = _mixtureService.GetByCode(mix3Code);
-                                if (mix3 != null)
+                                String mix2Code = (excelRange.Cells[row, 4] as Microsoft.Office.Interop.Excel.Range).Text;
+                                if (mix2Code != null)
                                 {
-
-                                    string rate = string.Empty;
-                                    decimal rateDecimal = 0;
-
-                                    rate = (excelRange.Cells[row, 10] as Microsoft.Office.Interop.Excel.Range).Text;
-                                    if (rate != null && rate != "")
+                                    Mixture mix2 = _mixtureService.GetByCode(mix2Code);
+                                    if (mix2 != null)
                                     {
-                                        rate = rate.Split('%')[0].ToString();
-                                        rateDecimal = Convert.ToDecimal(rate) * 100;
+                                        string rate = string.Empty;
+                                        decimal rateDecimal = 0;
+
+                                        rate = (excelRange.Cells[row, 9] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        if (rate != "")
+                                        {
+                                            rate = rate.Split('%')[0].ToString();
+                                            rateDecimal = Convert.ToDecimal(rate) * 100;
+                                        }
+                                        _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix2.Id, SemiProductId = newSemiProduct.Id , Rate= rateDecimal});
                                     }
-                                    _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix3.Id, SemiProductId = newSemiProduct.Id , Rate = rateDecimal});
+
                                 }
 
-                            }
-
-
-                            String mix4Code = (excelRange.Cells[row, 6] as Microsoft.Office.Interop.Excel.Range).Text;
-                            if (mix4Code != null)
-                            {
-                                Mixture mix4 = _mixtureService.GetByCode(mix4Code);
-                                if (mix4 != null)
+                                String mix3Code = (excelRange.Cells[row, 5] as Microsoft.Office.Interop.Excel.Range).Text;
+                                if (mix3Code != null)
                                 {
-                                    string rate = string.Empty;
-                                    decimal rateDecimal = 0;
-
-                                    rate = (excelRange.Cells[row, 11] as Microsoft.Office.Interop.Excel.Range).Text;
-                                    if (rate != null && rate != "")
+                                    Mixture mix3 = _mixtureService.GetByCode(mix3Code);
+                                    if (mix3 != null)
                                     {
-                                        rate = rate.Split('%')[0].ToString();
-                                        rateDecimal = Convert.ToDecimal(rate) * 100;
+
+                                        string rate = string.Empty;
+                                        decimal rateDecimal = 0;
+
+                                        rate = (excelRange.Cells[row, 10] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        if (rate != null && rate != "")
+                                        {
+                                            rate = rate.Split('%')[0].ToString();
+                                            rateDecimal = Convert.ToDecimal(rate) * 100;
+                                        }
+                                        _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix3.Id, SemiProductId = newSemiProduct.Id , Rate = rateDecimal});
                                     }
-                                    _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix4.Id, SemiProductId = newSemiProduct.Id, Rate = rateDecimal });
+
                                 }
 
+
+                                String mix4Code = (excelRange.Cells[row, 6] as Microsoft.Office.Interop.Excel.Range).Text;
+                                if (mix4Code != null)
+                                {
+                                    Mixture mix4 = _mixtureService.GetByCode(mix4Code);
+                                    if (mix4 != null)
+                                    {
+                                        string rate = string.Empty;
+                                        decimal rateDecimal = 0;
+
+                                        rate = (excelRange.Cells[row, 11] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        if (rate != null && rate != "")
+                                        {
+                                            rate = rate.Split('%')[0].ToString();
+                                            rateDecimal = Convert.ToDecimal(rate) * 100;
+                                        }
+                                        _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix4.Id, SemiProductId = newSemiProduct.Id, Rate = rateDecimal });
+                                    }
+
+                                }
                             }
                         }
+
+
                     }
-
-
                 }
-                        excelApp.Quit();
+                finally
+                {
+                    excelApp.Quit();
+                }
 
             }
 
@@ -274,6 +288,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 HttpPostedFileBase file = Request.Files[i]; //Uploaded file
 
+                if (!file.FileName.EndsWith("xls") && !file.FileName.EndsWith("xlsx"))
+                    throw new HttpException(400, "Dosya tipiniz yanlış, lütfen '.xls' yada '.xlsx' uzantılı dosya yükleyiniz.");
                 //To Save Excel File to server save the physical loaction as below
                 string path = Server.MapPath("~/Content/" + System.IO.Path.GetFileName(file.FileName));
                 if (System.IO.File.Exists(path))
@@ -285,41 +301,62 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
                 //Create COM Objects.
                 Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-                Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
-                Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
-                Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
-
-                for (int row = 2; row <= excelRange.Rows.Count; row++)
+                try
                 {
-                    string mixInputCode = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
-                    if (mixInputCode != "" && mixInputCode != null && mixInputCode != "0")
-                    {
-                        Mixture mixInput = new Mixture();
-                        mixInput= _mixtureService.GetByCode(mixInputCode);
-                        if (mixInput == null)
-                        {
-                            mixInput = _mixtureService.Add(new Mixture { Code = mixInputCode });
-                        }
+                    Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
+                    Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
+                    Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
 
-                        if (mixInput.Id>0)
+                    for (int row = 2; row <= excelRange.Rows.Count; row++)
+                    {
+                        string mixInputCode = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
+                        if (mixInputCode != "" && mixInputCode != null && mixInputCode != "0")
                         {
-                            int column = 2;
-                            for (int j = 1; j <5 ; j++)
+                            Mixture mixInput = new Mixture();
+                            mixInput= _mixtureService.GetByCode(mixInputCode);
+                            if (mixInput == null)
                             {
-                                string componentCode = string.Empty;
-                                
-                                componentCode = (excelRange.Cells[row, column] as Microsoft.Office.Interop.Excel.Range).Text;
-                                if (componentCode != null && componentCode != "")
+                                mixInput = _mixtureService.Add(new Mixture { Code = mixInputCode });
+                            }
+
+                            if (mixInput.Id>0)
+                            {
+                                int column = 2;
+                                for (int j = 1; j <5 ; j++)
                                 {
-                                    Component component = _componentService.GetByCode(componentCode);
-                                    if (component == null)
+                                    string componentCode = string.Empty;
+                                
+                                    componentCode = (excelRange.Cells[row, column] as Microsoft.Office.Interop.Excel.Range).Text;
+                                    if (componentCode != null && componentCode != "")
                                     {
-                                        string componentName = (excelRange.Cells[row, column + 1] as Microsoft.Office.Interop.Excel.Range).Text;
-                                        Component newComponent = _componentService.Add(new Component { Code = componentCode, Name = componentName });
-                                        if (newComponent!=null)
+                                        Component component = _componentService.GetByCode(componentCode);
+                                        if (component == null)
+                                        {
+                                            string componentName = (excelRange.Cells[row, column + 1] as Microsoft.Office.Interop.Excel.Range).Text;
+                                            Component newComponent = _componentService.Add(new Component { Code = componentCode, Name = componentName });
+                                            if (newComponent!=null)
+                                            {
+                                                var mixInputId = mixInput.Id;
+                                                var componentId = newComponent.Id;
+
+                                                string componentRate = (excelRange.Cells[row, column + 2] as Microsoft.Office.Interop.Excel.Range).Text;
+
+                                                decimal componentRateDecimal;
+                                                componentRateDecimal = default(decimal);
+
+                                                if (componentRate != "" && componentRate != null)
+                                                {
+                                                    componentRateDecimal = Convert.ToDecimal(componentRate)*100;
+                                                }
+                                            
+
+                                                _mixtureFormationService.Add(new MixtureFormation { ComponentId = componentId, MixId = mixInputId, Rate = componentRateDecimal });
+                                            }
+                                        }
+                                        else
                                         {
                                             var mixInputId = mixInput.Id;
-                                            var componentId = newComponent.Id;
+                                            var componentId = component.Id;
 
                                             string componentRate = (excelRange.Cells[row, column + 2] as Microsoft.Office.Interop.Excel.Range).Text;
 
@@ -330,44 +367,28 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                             {
                                                 componentRateDecimal = Convert.ToDecimal(componentRate)*100;
                                             }
-                                            
-
                                             _mixtureFormationService.Add(new MixtureFormation { ComponentId = componentId, MixId = mixInputId, Rate = componentRateDecimal });
                                         }
-                                    }
-                                    else
-                                    {
-                                        var mixInputId = mixInput.Id;
-                                        var componentId = component.Id;
-
-                                        string componentRate = (excelRange.Cells[row, column + 2] as Microsoft.Office.Interop.Excel.Range).Text;
-
-                                        decimal componentRateDecimal;
-                                        componentRateDecimal = default(decimal);
-
-                                        if (componentRate != "" && componentRate != null)
-                                        {
-                                            componentRateDecimal = Convert.ToDecimal(componentRate)*100;
-                                        }
-                                        _mixtureFormationService.Add(new MixtureFormation { ComponentId = componentId, MixId = mixInputId, Rate = componentRateDecimal });
-                                    }
                                     
 
-                                }
-                                column = column + 3;
+                                    }
+                                    column = column + 3;
                                                      
-                            }
+                                }
                             
 
                         
-                        }
+                            }
                         
+                        }
+
+
                     }
-
-
                 }
-
-                excelApp.Quit();
+                finally
+                {
+                    excelApp.Quit();
+                }
 
             }
 
@@ -392,6 +413,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 HttpPostedFileBase file = Request.Files[i]; //Uploaded file
 
+                if (!file.FileName.EndsWith("xls") && !file.FileName.EndsWith("xlsx"))
+                    throw new HttpException(400, "Dosya tipiniz yanlış, lütfen '.xls' yada '.xlsx' uzantılı dosya yükleyiniz.");
                 //To Save Excel File to server save the physical loaction as below
                 string path = Server.MapPath("~/Content/" + System.IO.Path.GetFileName(file.FileName));
                 if (System.IO.File.Exists(path))
@@ -403,70 +426,78 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
                 //Create COM Objects.
                 Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
-                Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
-                Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
-                Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
-
-                for (int row = 2; row <= excelRange.Rows.Count; row++)
+                try
                 {
-                    
-                    string smPrdCode = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
+                    Microsoft.Office.Interop.Excel.Workbook excelBooks = excelApp.Workbooks.Open(path);
+                    Microsoft.Office.Interop.Excel.Worksheet excelSheet = excelBooks.ActiveSheet;
+                    Microsoft.Office.Interop.Excel.Range excelRange = excelSheet.UsedRange;
 
-                    if (smPrdCode != "" && smPrdCode != null && smPrdCode != "0")
+                    for (int row = 2; row <= excelRange.Rows.Count; row++)
                     {
+                    
+                        string smPrdCode = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
+
+                        if (smPrdCode != "" && smPrdCode != null && smPrdCode != "0")
+                        {
                         
-                        List<SemiProduct> semiProduct = _semiProductService.GetAll(x=>x.Code == smPrdCode);
+                            List<SemiProduct> semiProduct = _semiProductService.GetAll(x=>x.Code == smPrdCode);
 
-                        int smPrdId = 0;
+                            int smPrdId = 0;
 
-                        if (semiProduct.Count == 0)
-                        {
-                            smPrdId = _semiProductService.Add(new SemiProduct { Code = smPrdCode, Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text, Description = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text }).Id;
-
-                        }
-                        else
-                        {
-                            smPrdId = semiProduct[0].Id;
-                        }
-
-                        if (_semiProductDetailService.GetByProductId(smPrdId) == null)
-                        {
-
-                        
-                            int shiftCount = Convert.ToInt32((excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text);
-                            decimal shiftMaxWeight = Convert.ToDecimal((excelRange.Cells[row, 4] as Microsoft.Office.Interop.Excel.Range).Text);
-
-                            string pieceWeightCode = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
-
-                            int moldCell = 0;
-
-                            if (pieceWeightCode != "")
+                            if (semiProduct.Count == 0)
                             {
-                                moldCell = Convert.ToInt32(pieceWeightCode);
+                                smPrdId = _semiProductService.Add(new SemiProduct { Code = smPrdCode, Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text, Description = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text }).Id;
+
+                            }
+                            else
+                            {
+                                smPrdId = semiProduct[0].Id;
                             }
 
-                            _semiProductDetailService.Add(new SemiProductDetail { SemiProductId= smPrdId, ShiftMaxPiece = shiftCount, ShiftMaxWeight = shiftMaxWeight, PieceWeightCode="1", MoldCellAmount = moldCell});
-
-
-
-                            int column = 10; // j th column
-                            for (int j = 0; j < 20; j++)
+                            if (_semiProductDetailService.GetByProductId(smPrdId) == null)
                             {
-                                string machineCode = (excelRange.Cells[row, column] as Microsoft.Office.Interop.Excel.Range).Text;
-                                if (machineCode != "" && machineCode != null && machineCode != "0" && machineCode.Length == 6)
+
+                        
+                                int.TryParse((excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text, out int shiftCount);
+                                decimal.TryParse((excelRange.Cells[row, 4] as Microsoft.Office.Interop.Excel.Range).Text, out decimal shiftMaxWeight);
+
+                                string pieceWeightCode = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
+
+                                int moldCell = 0;
+
+                                if (pieceWeightCode != "")
                                 {
-                                    Machine machine = _machineService.GetByMachineCode(machineCode);
-                                    _machineSemiProductService.Add(new MachineSemiProduct { SemiProductId = smPrdId, MachineId = machine.Id });
-
+                                    moldCell = Convert.ToInt32(pieceWeightCode);
                                 }
-                                column++;
+
+                                _semiProductDetailService.Add(new SemiProductDetail { SemiProductId= smPrdId, ShiftMaxPiece = shiftCount, ShiftMaxWeight = shiftMaxWeight, PieceWeightCode="1", MoldCellAmount = moldCell});
+
+
+
+                                int column = 10; // j th column
+                                for (int j = 0; j < 20; j++)
+                                {
+                                    string machineCode = (excelRange.Cells[row, column] as Microsoft.Office.Interop.Excel.Range).Text;
+                                    if (machineCode != "" && machineCode != null && machineCode != "0" && machineCode.Length == 6)
+                                    {
+                                        Machine machine = _machineService.GetByMachineCode(machineCode);
+                                        if (machine != null)
+                                            _machineSemiProductService.Add(new MachineSemiProduct { SemiProductId = smPrdId, MachineId = machine.Id });
+
+                                    }
+                                    column++;
+                                }
                             }
-                        }
 
                         
+                        }
+
+
                     }
-
-
+                }
+                finally
+                {
+                    excelApp.Quit();
                 }
             }
             return View();

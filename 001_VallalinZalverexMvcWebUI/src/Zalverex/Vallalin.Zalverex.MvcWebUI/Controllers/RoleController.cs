@@ -30,6 +30,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             return View();
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Add(RoleAddViewModel RoleAddViewModel)
         {
             Role Role = RoleAddViewModel.Role;
@@ -44,6 +45,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             return View();
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int RoleId)
         {
 
