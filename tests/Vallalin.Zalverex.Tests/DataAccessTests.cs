@@ -22,6 +22,22 @@ namespace Vallalin.Zalverex.Tests
         }
 
         [Fact]
+        public void StopsAndWastesOfAWorkOrderProduct_CarryItsId()
+        {
+            var p = new Plant();
+            var stop = new EfStopTypeDal().Add(new StopType { Description = "Arıza" });
+            var waste = new EfWasteTypeDal().Add(new WasteType { Description = "Çapak" });
+            for (var i = 1; i <= 2; i++)
+            {
+                new EfProductStopDal().Add(new ProductStop { WorkOrderProductId = p.Item.Id, StopTypeId = stop.Id, StopTime = i });
+                new EfProductWasteDal().Add(new ProductWaste { WorkOrderProductId = p.Item.Id, WasteTypeId = waste.Id, WasteAmount = i });
+            }
+
+            Assert.Equal(new[] { p.Item.Id, p.Item.Id }, new EfProductStopDal().GetListById(p.Item.Id).Select(x => x.WorkOrderProductId));
+            Assert.Equal(new[] { p.Item.Id, p.Item.Id }, new EfProductWasteDal().GetListById(p.Item.Id).Select(x => x.WorkOrderProductId));
+        }
+
+        [Fact]
         public void WorkOrdersByDayShiftAndMachine_KeepToTheDayAndTreatZeroAsAny()
         {
             var p = new Plant();

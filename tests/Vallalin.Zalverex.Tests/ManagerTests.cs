@@ -129,6 +129,22 @@ namespace Vallalin.Zalverex.Tests
         }
 
         [Fact]
+        public void MonthlyPlan_AResultKeptByOneRequestIsNotOverwrittenByTheNext()
+        {
+            var p = new Plant();
+            var refused = Web.Service<IMonthlyGeneralPlanService>().Add(new MonthlyGeneralPlan { Year = 2031, Month = 3, SemiProductId = p.Product.Id, Amount = 5 });
+
+            Assert.Equal(0, Web.Service<IMonthlyGeneralPlanService>().Add(new MonthlyGeneralPlan { Year = 2031, Month = 5, SemiProductId = p.Product.Id, Amount = 5 }).ReturnCode);
+            Assert.Equal(671, refused.ReturnCode);
+        }
+
+        [Fact]
+        public void CheckAuthorization_IsFalseForAnOperationWithNoAuthority()
+        {
+            Assert.False(Web.Service<IAuthorizationService>().CheckAuthorization("Yok" + Web.U(), Web.Admin.Id));
+        }
+
+        [Fact]
         public void FormsTicket_WrittenByTheCookie_ReadsBackAsTheIdentity()
         {
             Web.Begin();

@@ -12,14 +12,14 @@ namespace Vallalin.Zalverex.Business.DependencyResolvers.Ninject
         public override void Load()
         {
             Bind<IPasswordService>().To<PasswordManager>().InSingletonScope();
-            Bind<IUserService>().To<UserManager>().InSingletonScope();
+            Bind<IUserService>().To<UserManager>();
             Bind<IPasswordDal>().To<EfPasswordDal>().InSingletonScope();
             Bind<IUserDal>().To<EfUserDal>().InSingletonScope();
             Bind<IUserRoleService>().To<UserRoleManager>().InSingletonScope();
             Bind<IUserRoleDal>().To<EfUserRoleDal>().InSingletonScope();
             Bind<IOperationClaimDal>().To<EfOperationClaimDal>().InSingletonScope();
             Bind<IAuthorizationService>().To<AuthorizationManager>().InSingletonScope();
-            Bind<ICustomerService>().To<CustomerManager>().InSingletonScope();
+            Bind<ICustomerService>().To<CustomerManager>();
             Bind<ICustomerDal>().To<EfCustomerDal>().InSingletonScope();
             Bind<IRoleService>().To<RoleManager>().InSingletonScope();
             Bind<IRoleDal>().To<EfRoleDal>().InSingletonScope();
@@ -40,11 +40,11 @@ namespace Vallalin.Zalverex.Business.DependencyResolvers.Ninject
             Bind<ISubscriptionTypeDal>().To<EfSubscriptionTypeDal>().InSingletonScope();
             Bind<ISubscriptionTypeService>().To<SubscriptionTypeManager>().InSingletonScope();
             Bind<IViewCustomerSubscriptionDemandDal>().To<EfViewCustomerSubscriptionDemandDal>().InSingletonScope();
-            Bind<ISubscriptionDemandService>().To<SubscriptionDemandManager>().InSingletonScope();
+            Bind<ISubscriptionDemandService>().To<SubscriptionDemandManager>();
             Bind<ICustomerDemandDal>().To<EfCustomerDemandDal>().InSingletonScope();
-            Bind<ICustomerDemandService>().To<CustomerDemandManager>().InSingletonScope();
+            Bind<ICustomerDemandService>().To<CustomerDemandManager>();
             Bind<ICorporateCustomerDal>().To<EfCorparateCustomerDal>().InSingletonScope();
-            Bind<ICorporateCustomerService>().To<CorporateCustomerManager>().InSingletonScope();
+            Bind<ICorporateCustomerService>().To<CorporateCustomerManager>();
             Bind<ICustomerListViewDal>().To<EfCustomerListViewDal>().InSingletonScope();
             Bind<ICurrencyDal>().To<EfCurrencyDal>().InSingletonScope();
             Bind<ICurrencyService>().To<CurrencyManager>().InSingletonScope();
@@ -91,17 +91,17 @@ namespace Vallalin.Zalverex.Business.DependencyResolvers.Ninject
             Bind<ISemiProductFormationDal>().To<EfSemiProductFormationDal>().InSingletonScope();
             Bind<ISemiProductFormationService>().To<SemiProductFormationManager>().InSingletonScope();
             Bind<IMonthlyGeneralPlanDal>().To<EfMonthlyGeneralPlanDal>().InSingletonScope();
-            Bind<IMonthlyGeneralPlanService>().To<MonthlyGeneralPlanManager>().InSingletonScope();
+            Bind<IMonthlyGeneralPlanService>().To<MonthlyGeneralPlanManager>();
             Bind<IDetailPlanDal>().To<EfDetailPlanDal>().InSingletonScope();
-            Bind<IDetailPlanService>().To<DetailPlanManager>().InSingletonScope();
+            Bind<IDetailPlanService>().To<DetailPlanManager>();
             Bind<IWorkOrderDal>().To<EfWorkOrderDal>().InSingletonScope();
-            Bind<IWorkOrderService>().To<WorkOrderManager>().InSingletonScope();
+            Bind<IWorkOrderService>().To<WorkOrderManager>();
             Bind<IMachineSemiProductDal>().To<EfMachineSemiProductDal>().InSingletonScope();
             Bind<IMachineSemiProductService>().To<MachineSemiProductManager>().InSingletonScope();
             Bind<IStickerDal>().To<EfStickerDal>().InSingletonScope();
             Bind<IStickerService>().To<StickerManager>().InSingletonScope();
             Bind<IWorkOrderProductDal>().To<EfWorkOrderProductDal>().InSingletonScope();
-            Bind<IWorkOrderProductService>().To<WorkOrderProductManager>().InSingletonScope();
+            Bind<IWorkOrderProductService>().To<WorkOrderProductManager>();
             Bind<ISemiProductImageDal>().To<EfSemiProductImageDal>().InSingletonScope();
             Bind<ISemiProductImageService>().To<SemiProductImageManager>().InSingletonScope();
             Bind<IPdfManager>().To<NRecoPdfManager>().InSingletonScope();

@@ -28,6 +28,10 @@ namespace Vallalin.Zalverex.Business.Concrete
         public bool CheckAuthorization(string operationName, int userId)
         {
             var authority = _authorityDal.Get(p => p.AuthorityName == operationName);
+            if (authority == null)
+            {
+                return false;
+            }
             var userRoles = _userRoleDal.GetList(u => u.UserId == userId).ToList();
             if (
                 _authorityUserDal.Get(p => p.UserId == userId && p.AuthorityId == authority.Id) !=

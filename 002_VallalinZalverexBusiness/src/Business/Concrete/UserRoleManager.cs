@@ -49,7 +49,7 @@ namespace Vallalin.Zalverex.Business.Concrete
         public string[] UserRolesInArray(int userId)
         {
             var userRoles = _userRoleDal.UserRoleDescription(userId);
-            var result = new string[100];
+            var result = new string[userRoles.Count];
             var i = 0;
             foreach (var role in userRoles)
             {

@@ -31,9 +31,9 @@ namespace Vallalin.Zalverex.Business.Concrete
             catch (Exception)
             {
                 result.ResultValue = "";
-                result.ReturnCode = 0;
+                result.ReturnCode = 100;
                 result.ReturnMessage = "Ülkeler Tablodan Getirilemedi.";
-                result.AlertType = "success";
+                result.AlertType = "danger";
             }
 
             return result;

@@ -63,6 +63,7 @@ namespace Vallalin.Zalverex.Business.Concrete
        
         public ServiceResult Add()
         {
+            _serviceResult.Clear();
             try
             {
                 var entityInsert = new Customer
@@ -170,6 +171,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult CustomerListForPaging(string ordering, int start, int lenght, Expression<Func<CustomerListView, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _customerListViewDal.GetListForPaging(ordering, start, lenght, filter);
@@ -189,6 +191,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult CustomerList(Expression<Func<CustomerListView, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _customerListViewDal.GetList(filter);
@@ -208,6 +211,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult TotalRowsCount(Expression<Func<CustomerListView, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _customerListViewDal.RowCount(filter);

@@ -28,7 +28,7 @@ namespace Vallalin.Zalverex.Business.Concrete
             catch (Exception e)
             {
                 serviceResult.AlertType = "danger";
-                serviceResult.ReturnCode = 0;
+                serviceResult.ReturnCode = 100;
                 serviceResult.ReturnMessage = "İlçeler Tablodan Alınamadı.";
             }
             return serviceResult;

@@ -19,6 +19,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult GetCustomerSubscriptionDemandsList(System.Linq.Expressions.Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _viewCustomerSubscriptionDemandDal.GetList(filter);
@@ -35,6 +36,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult TotalRowsCount(System.Linq.Expressions.Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _viewCustomerSubscriptionDemandDal.RowCount(filter);
@@ -51,6 +53,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult UserListForPaging(string ordering, int start, int lenght, System.Linq.Expressions.Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _viewCustomerSubscriptionDemandDal.GetListForPaging(ordering, start, lenght, filter);

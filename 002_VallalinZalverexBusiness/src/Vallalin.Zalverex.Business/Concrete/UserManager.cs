@@ -162,6 +162,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult UserListForPaging(string ordering, int start, int lenght, Expression<Func<User, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _userDal.GetListForPaging(ordering,start,lenght,filter);
@@ -183,6 +184,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult UserList(Expression<Func<User, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _userDal.GetList(filter);
@@ -204,6 +206,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult TotalRowsCount(Expression<Func<User, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _userDal.RowCount(filter);
@@ -307,7 +310,7 @@ namespace Vallalin.Zalverex.Business.Concrete
             }
             catch (Exception)
             {
-                _serviceResult.ReturnCode = 0;
+                _serviceResult.ReturnCode = ReturnResult.ProcessExceptionError;
                 _serviceResult.AlertType = ReturnMessage.Danger;
                 _serviceResult.ReturnMessage = ReturnMessage.RecoverPasswordExceptionErrorMessage;
             }

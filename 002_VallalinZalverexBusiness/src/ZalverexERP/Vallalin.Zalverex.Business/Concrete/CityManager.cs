@@ -33,9 +33,9 @@ namespace Vallalin.Zalverex.Business.Concrete
             catch (Exception)
             {
                 serviceResult.ResultValue = "";
-                serviceResult.ReturnCode = 0;
+                serviceResult.ReturnCode = 100;
                 serviceResult.ReturnMessage = "İller Tablodan Getirilemedi.";
-                serviceResult.AlertType = "success";
+                serviceResult.AlertType = "danger";
             }
 
             return serviceResult;
@@ -57,9 +57,9 @@ namespace Vallalin.Zalverex.Business.Concrete
             catch (Exception)
             {
                 serviceResult.ResultValue = "";
-                serviceResult.ReturnCode = 0;
+                serviceResult.ReturnCode = 100;
                 serviceResult.ReturnMessage = "İller Tablodan Getirilemedi.";
-                serviceResult.AlertType = "success";
+                serviceResult.AlertType = "danger";
             }
 
             return serviceResult;

@@ -19,6 +19,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult UserListForPaging(string ordering, int start, int lenght, System.Linq.Expressions.Expression<Func<CustomerDemandsView, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _customerDemandViewDal.GetListForPaging(ordering, start, lenght, filter);
@@ -35,6 +36,7 @@ namespace Vallalin.Zalverex.Business.Concrete
         }
         public ServiceResult GetCustomerDemandsList(System.Linq.Expressions.Expression<Func<CustomerDemandsView, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _customerDemandViewDal.GetList(filter);
@@ -51,6 +53,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public ServiceResult TotalRowsCount(System.Linq.Expressions.Expression<Func<CustomerDemandsView, bool>> filter = null)
         {
+            _serviceResult.Clear();
             try
             {
                 _serviceResult.ResultValue = _customerDemandViewDal.RowCount(filter);

@@ -19,7 +19,7 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
                         ps => ps.StopTypeId, 
                         st => st.Id,
                         (ps, st) => new ProductStopWasteDto {
-                            WorkOrderProductId = ps.Id,
+                            WorkOrderProductId = ps.WorkOrderProductId,
                             Id = ps.Id,
                             TypeName = st.Description,
                             Value = ps.StopTime

@@ -19,7 +19,7 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
                         ps => ps.WasteTypeId, 
                         wt => wt.Id,
                         (ps, wt) => new ProductStopWasteDto {
-                            WorkOrderProductId = ps.Id,
+                            WorkOrderProductId = ps.WorkOrderProductId,
                             Id = ps.Id,
                             TypeName = wt.Description,
                             Value = ps.WasteAmount
