@@ -301,7 +301,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                     viewModel.SemiProductByWorkOrderDto.StopTime = woProduct.StopTime;
 
 
-                    if (semiProductDetail.ShiftMaxWeight > 0)
+                    if (semiProductDetail.ShiftMaxWeight > 0 && semiProductDetail.ShiftMaxPiece > 0)
                     {
                         viewModel.SemiProductByWorkOrderDto.PlanedWeight =
                             ((decimal)woProduct.PlannedAmount / semiProductDetail.ShiftMaxPiece * semiProductDetail.ShiftMaxWeight).Value;
@@ -679,7 +679,7 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
                     viewModel.MachineName = machine.Name;
                 }
                 viewModel.SemiProductAmount = sticker.Amount ?? 0;
-                if (semiProductDetail.ShiftMaxWeight > 0)
+                if (semiProductDetail.ShiftMaxWeight > 0 && semiProductDetail.ShiftMaxPiece > 0)
                 {
                     viewModel.SemiProducWeight = ((decimal)viewModel.SemiProductAmount * semiProductDetail.ShiftMaxWeight /
                                                  semiProductDetail.ShiftMaxPiece).Value;
