@@ -199,6 +199,9 @@ namespace Vallalin.Zalverex.Tests
             var list = Web.Json(c.GetProductList());
             Assert.Equal(5, list.Count());
             Assert.Equal(new object[] { "Elma", 15.50m }, new object[] { (string)list[0]["ProductName"], (decimal)list[0]["Price"] });
+            // The prices do not hang on the server's culture.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            Assert.Equal(15.50m, (decimal)Web.Json(c.GetProductList())[0]["Price"]);
         }
 
         [Fact]
