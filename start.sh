@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
-WEB=$ROOT/001_VallalinZalverexMvcWebUI/src/Vallalin.Zalverex.MvcWebUI
+WEB=$ROOT/Vallalin.Zalverex.MvcWebUI
 SQL=$ROOT/Vallalin.Zalverex.DataAccess/Zalverex.sql
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}

@@ -84,7 +84,7 @@ namespace Vallalin.Zalverex.Tests
 
         public static JToken Json(ActionResult result) => JToken.FromObject(((JsonResult)result).Data);
 
-        static readonly string Views = Path.Combine(Root, "../../../../../001_VallalinZalverexMvcWebUI/src/Vallalin.Zalverex.MvcWebUI/Views/");
+        static readonly string Views = Path.Combine(Root, "../../../../../Vallalin.Zalverex.MvcWebUI/Views/");
 
         // The page the action shows: its view file must be there; gives back its model.
         public static T Page<T>(ActionResult result, string view)
