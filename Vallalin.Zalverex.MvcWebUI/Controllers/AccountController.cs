@@ -133,7 +133,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         {
             var result = _customerService.FirstCustomerAdd(new CustomerFirstAddDTO()
             {
-                Customer = new Customer_()
+                Customer = new CustomerCompanyInfo()
                 {
                     CompanyEmail = model.Email,
                     CompanyName = model.CustomerName,

@@ -94,7 +94,7 @@ namespace Vallalin.Zalverex.Tests
 
         static CustomerFirstAddDTO Account(string vkn, string email, string password, string rePassword) => new CustomerFirstAddDTO
         {
-            Customer = new Customer_ { CompanyName = "Hesap " + vkn, VknTckn = vkn, CompanyEmail = email },
+            Customer = new CustomerCompanyInfo { CompanyName = "Hesap " + vkn, VknTckn = vkn, CompanyEmail = email },
             UserInfoDto = new UserInfoDTO
             {
                 Password = new Password { PasswordHash = password, RePassword = rePassword },

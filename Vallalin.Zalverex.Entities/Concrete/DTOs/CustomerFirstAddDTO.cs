@@ -6,6 +6,6 @@ namespace Vallalin.Zalverex.Entities.Concrete.DTOs
     {
         public UserInfoDTO UserInfoDto { get; set; }
 
-        public Customer_ Customer { get; set; }
+        public CustomerCompanyInfo Customer { get; set; }
     }
 }

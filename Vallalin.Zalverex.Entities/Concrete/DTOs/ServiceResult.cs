@@ -1,3 +1,5 @@
+using Vallalin.Zalverex.Entities.Constants;
+
 namespace Vallalin.Zalverex.Entities.Concrete.DTOs
 {
     /// <summary>
@@ -8,7 +10,7 @@ namespace Vallalin.Zalverex.Entities.Concrete.DTOs
     {
         public void Clear()
         {
-            ReturnCode = 0;
+            ReturnCode = ReturnResult.ProcessOk;
             ReturnMessage = string.Empty;                 
             AlertType = string.Empty;
             ResultValue = null;
