@@ -59,7 +59,7 @@ namespace Vallalin.Zalverex.Tests
 
             Web.Page(account.CreateAccount(model), "Account/CreateAccount");
             Assert.Equal("İşlem başarılı!", Alert(account));
-            Assert.NotNull(new EfCorparateCustomerDal().Get(x => x.CompanyName == model.CustomerName && x.TaxNo == model.TcknVkn));
+            Assert.NotNull(new EfCorporateCustomerDal().Get(x => x.CompanyName == model.CustomerName && x.TaxNo == model.TcknVkn));
             Assert.True(CanLogin(model.Email, "parola1"));
 
             account.CreateAccount(model);

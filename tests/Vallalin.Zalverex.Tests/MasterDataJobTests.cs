@@ -46,7 +46,7 @@ namespace Vallalin.Zalverex.Tests
             edit.TaxAdministration = "Kadıköy VD";
             edit.DistrictId = 3;
             Assert.Equal(0, (int)Web.Json(customers.UpdateCorporateCustomer(edit))["ReturnCode"]);
-            Assert.Equal("Kadıköy VD", new EfCorparateCustomerDal().Get(x => x.CustomerId == id).TaxAdministration);
+            Assert.Equal("Kadıköy VD", new EfCorporateCustomerDal().Get(x => x.CustomerId == id).TaxAdministration);
             Assert.Equal(3, new EfCustomerAdressDal().Get(x => x.CustomerId == id).DistrictId);
 
             Assert.NotEmpty(Web.Page<CustomerAddViewModel>(customers.Add(), "Customer/Add").Cities);

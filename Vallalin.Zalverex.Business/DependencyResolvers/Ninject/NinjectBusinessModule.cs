@@ -43,7 +43,7 @@ namespace Vallalin.Zalverex.Business.DependencyResolvers.Ninject
             Bind<ISubscriptionDemandService>().To<SubscriptionDemandManager>();
             Bind<ICustomerDemandDal>().To<EfCustomerDemandDal>().InSingletonScope();
             Bind<ICustomerDemandService>().To<CustomerDemandManager>();
-            Bind<ICorporateCustomerDal>().To<EfCorparateCustomerDal>().InSingletonScope();
+            Bind<ICorporateCustomerDal>().To<EfCorporateCustomerDal>().InSingletonScope();
             Bind<ICorporateCustomerService>().To<CorporateCustomerManager>();
             Bind<ICustomerListViewDal>().To<EfCustomerListViewDal>().InSingletonScope();
             Bind<ICurrencyDal>().To<EfCurrencyDal>().InSingletonScope();
@@ -62,7 +62,7 @@ namespace Vallalin.Zalverex.Business.DependencyResolvers.Ninject
             Bind<IInduvidualCustomerService>().To<InduvidualCustomerManager>().InSingletonScope();
             Bind<IProductDal>().To<EfProductDal>().InSingletonScope();
             Bind<IProductService>().To<ProductManager>().InSingletonScope();
-            Bind<IProductDetailDal>().To<EfProductDetailtDal>().InSingletonScope();
+            Bind<IProductDetailDal>().To<EfProductDetailDal>().InSingletonScope();
             Bind<IProductDetailService>().To<ProductDetailManager>().InSingletonScope();
             Bind<IProductPriceDal>().To<EfProductPriceDal>().InSingletonScope();
             Bind<IProductPriceService>().To<ProductPriceManager>().InSingletonScope();

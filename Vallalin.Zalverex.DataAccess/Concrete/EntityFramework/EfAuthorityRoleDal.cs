@@ -24,8 +24,7 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (ZalverexContext context = new ZalverexContext())
             {
-                var result = context.AuthorityRoles.FirstOrDefault(s => s.RoleId == roleId && s.AuthorityId == authorityId);
-                return result;
+                return context.AuthorityRoles.FirstOrDefault(s => s.RoleId == roleId && s.AuthorityId == authorityId);
             }
         }
     }

@@ -24,8 +24,7 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (ZalverexContext context = new ZalverexContext())
             {
-                var result = context.AuthorityUsers.FirstOrDefault(s => s.UserId == userId && s.AuthorityId == authorityId);
-                return result;
+                return context.AuthorityUsers.FirstOrDefault(s => s.UserId == userId && s.AuthorityId == authorityId);
             }
         }
     }

@@ -13,10 +13,8 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 		{
 			using (ZalverexContext db = new ZalverexContext())
 			{
-				var smpMachines = db.MachineSemiProducts.Where(x => x.SemiProductId == smpId)
+				return db.MachineSemiProducts.Where(x => x.SemiProductId == smpId)
 					.Join(db.Machines, smch => smch.MachineId, mch => mch.Id, (smch, mch) => mch).ToList();
-
-				return smpMachines;
 			}
 			
 		}

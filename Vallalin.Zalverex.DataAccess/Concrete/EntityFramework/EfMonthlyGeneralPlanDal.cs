@@ -17,10 +17,9 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
             {
                 using (ZalverexContext db = new ZalverexContext())
                 {
-                    var plans = db.MonthlyGeneralPlans.Where(x => x.Month==month && x.Year == year).
+                    return db.MonthlyGeneralPlans.Where(x => x.Month==month && x.Year == year).
                         Join(db.SemiProducts, mgp => mgp.SemiProductId, sp => sp.Id,
                             (mgp, sp) => new MonthlyGeneralPlanDto() { MonthlyGeneralPlan = mgp, SemiProduct = sp }).ToList();
-                    return plans;
                 }
             }
             catch (System.Exception)
@@ -34,10 +33,9 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 		{
 			using (ZalverexContext db = new ZalverexContext())
 			{
-				var plans = db.MonthlyGeneralPlans.Where(x => x.Month == month && x.Year == year).
+				return db.MonthlyGeneralPlans.Where(x => x.Month == month && x.Year == year).
 					Join(db.SemiProducts.Where(x=>x.Code.Contains(text) || x.Name.Contains(text)), mgp => mgp.SemiProductId, sp => sp.Id,
 						(mgp, sp) => new MonthlyGeneralPlanDto() { MonthlyGeneralPlan = mgp, SemiProduct = sp }).ToList();
-				return plans;
 			}
 		}
 

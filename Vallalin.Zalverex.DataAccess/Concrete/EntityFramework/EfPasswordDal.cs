@@ -13,8 +13,7 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using(ZalverexContext context = new ZalverexContext())
             {
-                var result = context.Passwords.Where(x => x.UserId == userId).Select(u => new UserInfoDTO {Password= u } ).FirstOrDefault();
-                return result;
+                return context.Passwords.Where(x => x.UserId == userId).Select(u => new UserInfoDTO {Password= u } ).FirstOrDefault();
                 
             }
         }

@@ -4,7 +4,7 @@ using Vallalin.Core.DataAccess.EntityFramework;
 
 namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 {
-    public class EfProductDetailtDal : EfEntityRepositoryBase<ProductDetail, ZalverexContext>, IProductDetailDal
+    public class EfProductDetailDal : EfEntityRepositoryBase<ProductDetail, ZalverexContext>, IProductDetailDal
     {
     }
 }

@@ -13,7 +13,7 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (var db = new ZalverexContext())
             {
-                var result = db.ProductStops.Where(p => p.WorkOrderProductId == id)
+                return db.ProductStops.Where(p => p.WorkOrderProductId == id)
                     .Join(
                         db.StopTypes, 
                         ps => ps.StopTypeId, 
@@ -24,7 +24,6 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
                             TypeName = st.Description,
                             Value = ps.StopTime
                         }).ToList();
-                        return result;
             }
         }
     }

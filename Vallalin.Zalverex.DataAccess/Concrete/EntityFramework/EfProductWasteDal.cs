@@ -13,19 +13,18 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (var db = new ZalverexContext())
             {
-                var result = db.ProductWastes.Where(p => p.WorkOrderProductId == id)
+                return db.ProductWastes.Where(p => p.WorkOrderProductId == id)
                     .Join(
                         db.WasteTypes, 
-                        ps => ps.WasteTypeId, 
+                        pw => pw.WasteTypeId, 
                         wt => wt.Id,
-                        (ps, wt) => new ProductStopWasteDto {
-                            WorkOrderProductId = ps.WorkOrderProductId,
-                            Id = ps.Id,
+                        (pw, wt) => new ProductStopWasteDto {
+                            WorkOrderProductId = pw.WorkOrderProductId,
+                            Id = pw.Id,
                             TypeName = wt.Description,
-                            Value = ps.WasteAmount
+                            Value = pw.WasteAmount
                             
                         }).ToList();
-                        return result;
             }
         }
     }

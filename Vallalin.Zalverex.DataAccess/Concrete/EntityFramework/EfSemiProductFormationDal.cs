@@ -13,17 +13,17 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (ZalverexContext context = new ZalverexContext())
             {
-                var result = from product in context.SemiProductFormations
+                var result = from formation in context.SemiProductFormations
                              join mix in context.Mixtures
-                             on product.MixtureId equals mix.Id
-                             where product.SemiProductId == semiProductId
+                             on formation.MixtureId equals mix.Id
+                             where formation.SemiProductId == semiProductId
                              select new MixBySemiProductDto
                              {
-                                 Id = product.Id,
+                                 Id = formation.Id,
                                  MixtureCode = mix.Code,
-                                 Rate = product.Rate ?? 0,
+                                 Rate = formation.Rate ?? 0,
                                  MixtureName = mix.Name,
-                                 MixtureId = (int)product.MixtureId
+                                 MixtureId = (int)formation.MixtureId
                              };
 
                 return result.ToList();

@@ -14,13 +14,13 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (var context = new ZalverexContext())
             {
-                return (from user in context.Roles
+                return (from role in context.Roles
                         join userRole in context.UserRoles
-                        on user.Id equals userRole.RoleId
+                        on role.Id equals userRole.RoleId
                         where userRole.UserId == userId
                         select new UserRolesDescriptionDto
                         {
-                            UserRoleDescription = user.Name
+                            UserRoleDescription = role.Name
                         }).ToList();
             }
         }
@@ -29,8 +29,8 @@ namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
         {
             using (var context = new ZalverexContext())
             {
-                var list = context.UserRoles.FirstOrDefault(s => s.UserId == userId && s.RoleId == roleId);
-                if (list!=null)
+                var userRole = context.UserRoles.FirstOrDefault(s => s.UserId == userId && s.RoleId == roleId);
+                if (userRole!=null)
                 {
                     return true;
                 }

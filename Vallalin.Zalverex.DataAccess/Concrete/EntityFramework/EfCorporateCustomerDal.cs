@@ -4,7 +4,7 @@ using Vallalin.Core.DataAccess.EntityFramework;
 
 namespace Vallalin.Zalverex.DataAccess.Concrete.EntityFramework
 {
-    public class EfCorparateCustomerDal: EfEntityRepositoryBase<CorporateCustomer, ZalverexContext>, ICorporateCustomerDal
+    public class EfCorporateCustomerDal: EfEntityRepositoryBase<CorporateCustomer, ZalverexContext>, ICorporateCustomerDal
     {
     }
 }
