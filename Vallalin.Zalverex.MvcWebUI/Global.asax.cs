@@ -25,7 +25,7 @@ namespace Vallalin.Zalverex.MvcWebUI
             DependencyResolver.SetResolver(new NinjectDependencyResolver(new NinjectBusinessModule()));
 
             // Müşteri validator
-            FluentValidationModelValidatorProvider.Configure(provider => provider.ValidatorFactory = new NinjectFluentValidationFactory(new NinjectValidatonModule()));
+            FluentValidationModelValidatorProvider.Configure(provider => provider.ValidatorFactory = new NinjectFluentValidationFactory(new NinjectValidationModule()));
 
             //  Üretim-Kalıp validator
             FluentValidationModelValidatorProvider.Configure(provider => provider.ValidatorFactory = new NinjectFluentValidationFactory(new MvcWebUI.Validators.NinjectValidatonModule2()));

@@ -7,7 +7,7 @@ namespace Vallalin.Zalverex.Business.Abstract
 {
     public interface ICustomerDemandService
     {
-        ServiceResult UserListForPaging(string ordering, int start, int lenght, Expression<Func<CustomerDemandsView, bool>> filter = null);
+        ServiceResult CustomerDemandListForPaging(string ordering, int start, int lenght, Expression<Func<CustomerDemandsView, bool>> filter = null);
         ServiceResult GetCustomerDemandsList(Expression<Func<CustomerDemandsView, bool>> filter = null);
         ServiceResult TotalRowsCount(Expression<Func<CustomerDemandsView, bool>> filter = null);
     }

@@ -17,6 +17,6 @@ namespace Vallalin.Zalverex.Business.Abstract
         MachineSemiProduct Get(int id);
         List<MachineSemiProduct> GetAllBySemiProduct(int id);
         void DeleteAllBySemiProduct(int id);
-        List<Machine> GetAvaibleMachineBySmp(int mchId);
+        List<Machine> GetAvaibleMachineBySmp(int semiProductId);
     }
 }

@@ -8,7 +8,7 @@ namespace Vallalin.Zalverex.Business.Abstract
 {
     public interface ISubscriptionDemandService
     {
-        ServiceResult UserListForPaging(string ordering, int start, int lenght, Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
+        ServiceResult SubscriptionDemandListForPaging(string ordering, int start, int lenght, Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
         ServiceResult GetCustomerSubscriptionDemandsList(Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
         ServiceResult TotalRowsCount(Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null);
     }

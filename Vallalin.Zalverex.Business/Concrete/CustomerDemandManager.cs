@@ -17,7 +17,7 @@ namespace Vallalin.Zalverex.Business.Concrete
             _customerDemandViewDal = customerDemandViewDal;
         }
 
-        public ServiceResult UserListForPaging(string ordering, int start, int lenght, System.Linq.Expressions.Expression<Func<CustomerDemandsView, bool>> filter = null)
+        public ServiceResult CustomerDemandListForPaging(string ordering, int start, int lenght, System.Linq.Expressions.Expression<Func<CustomerDemandsView, bool>> filter = null)
         {
             _serviceResult.Clear();
             try

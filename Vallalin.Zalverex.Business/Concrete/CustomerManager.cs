@@ -75,8 +75,7 @@ namespace Vallalin.Zalverex.Business.Concrete
                 };
 
 
-                var customerPkId = _customerDal.Add(entityInsert);
-                _serviceResult.ResultValue = customerPkId;
+                _serviceResult.ResultValue = _customerDal.Add(entityInsert);
             }
             catch (Exception)
             {

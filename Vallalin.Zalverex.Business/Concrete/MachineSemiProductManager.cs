@@ -49,9 +49,9 @@ namespace Vallalin.Zalverex.Business.Concrete
             return _MachineSemiProductDal.GetList(p => p.SemiProductId == id);
         }
 
-        public List<Machine> GetAvaibleMachineBySmp(int mchId)
+        public List<Machine> GetAvaibleMachineBySmp(int semiProductId)
         {
-            return _MachineSemiProductDal.GetAvaibleMachineBySmp(mchId);
+            return _MachineSemiProductDal.GetAvaibleMachineBySmp(semiProductId);
         }
 
         public void Update(MachineSemiProduct entity)

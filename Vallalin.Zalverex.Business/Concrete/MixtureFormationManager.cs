@@ -27,12 +27,12 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public void DeleteByMixture(int mixtureId)
         {
-            var Formation = _MixtureFormationDal.GetList(p => p.MixId == mixtureId);
-            if (Formation != null)
+            var formations = _MixtureFormationDal.GetList(p => p.MixId == mixtureId);
+            if (formations != null)
             {
-                foreach (var ct in Formation)
+                foreach (var formation in formations)
                 {
-                    _MixtureFormationDal.Delete(ct);
+                    _MixtureFormationDal.Delete(formation);
                 }
             }
         }

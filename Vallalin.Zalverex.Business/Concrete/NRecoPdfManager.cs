@@ -17,7 +17,7 @@ namespace Vallalin.Zalverex.Business.Concrete
         public string HtmlToPdfMerge(string[] urlList, string fileName = "", int MarginTop = 10, int MarginBotton = 1, int MarginLeft = 10, int MarginRight = 10)
         {
             if (string.IsNullOrEmpty(fileName))
-                fileName = $"{Guid.NewGuid().ToString()}.pdf";
+                fileName = $"{Guid.NewGuid()}.pdf";
 
             var rootPath = HostingEnvironment.MapPath("~/App_Data") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data");
             Directory.CreateDirectory(rootPath);

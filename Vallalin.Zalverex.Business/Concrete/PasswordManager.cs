@@ -28,8 +28,8 @@ namespace Vallalin.Zalverex.Business.Concrete
         public string HashPassword(string cleanPassword)
         {
 
-            var sHA1Md = new SHA1CryptoServiceProvider();
-            return Convert.ToBase64String(sHA1Md.ComputeHash(Encoding.UTF8.GetBytes(cleanPassword)));
+            var sha1 = new SHA1CryptoServiceProvider();
+            return Convert.ToBase64String(sha1.ComputeHash(Encoding.UTF8.GetBytes(cleanPassword)));
 
         }
     }

@@ -27,10 +27,10 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         public void DeleteBySemiProduct(int semiProductId)
         {
-            var components = _SemiProductFormationDal.GetList(p => p.SemiProductId == semiProductId);
-            foreach (var cs in components)
+            var formations = _SemiProductFormationDal.GetList(p => p.SemiProductId == semiProductId);
+            foreach (var formation in formations)
             {
-                _SemiProductFormationDal.Delete(cs);
+                _SemiProductFormationDal.Delete(formation);
             }
         }
 

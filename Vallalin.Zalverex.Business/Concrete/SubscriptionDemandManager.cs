@@ -51,7 +51,7 @@ namespace Vallalin.Zalverex.Business.Concrete
             return _serviceResult;
         }
 
-        public ServiceResult UserListForPaging(string ordering, int start, int lenght, System.Linq.Expressions.Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null)
+        public ServiceResult SubscriptionDemandListForPaging(string ordering, int start, int lenght, System.Linq.Expressions.Expression<Func<ViewCustomerSubscriptionDemand, bool>> filter = null)
         {
             _serviceResult.Clear();
             try

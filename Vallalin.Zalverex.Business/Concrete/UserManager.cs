@@ -7,7 +7,6 @@ using Vallalin.Zalverex.Entities.Constants;
 using Vallalin.Zalverex.Entities.Models;
 using System;
 using System.Linq.Expressions;
-using static Vallalin.Zalverex.Business.Aspects.Postsharp.AuthorizeAspect;
 
 namespace Vallalin.Zalverex.Business.Concrete
 {
@@ -20,11 +19,11 @@ namespace Vallalin.Zalverex.Business.Concrete
 
         readonly ServiceResult _serviceResult = new ServiceResult();
 
-        public UserManager(IUserDal userDal, IPasswordDal passwordDal, IPasswordService passwordService1, IAuthorizationService authorizationService)
+        public UserManager(IUserDal userDal, IPasswordDal passwordDal, IPasswordService passwordService, IAuthorizationService authorizationService)
         {
             _userDal = userDal;
             _passwordDal = passwordDal;
-            _passwordService = passwordService1;
+            _passwordService = passwordService;
             _authorizationService = authorizationService;
 
         }
@@ -288,17 +287,17 @@ namespace Vallalin.Zalverex.Business.Concrete
             _serviceResult.Clear();
             try
             {
-                var qqq = _userDal.GetUserDetailInfo(userInfoDto.User.UserName);
-                var userInfoDto1 = userInfoDto;
-                if (qqq!=null )
+                var userDetail = _userDal.GetUserDetailInfo(userInfoDto.User.UserName);
+                var requestUserInfoDto = userInfoDto;
+                if (userDetail!=null )
                 {
-                    userInfoDto = _passwordDal.GetPasswordInfo(qqq.UserId);
+                    userInfoDto = _passwordDal.GetPasswordInfo(userDetail.UserId);
                     var password = new Password
                     {
                         ModifiedDate = DateTime.Now,
                         PasswordHash =
-                            _passwordService.HashPassword(userInfoDto1.User.UserName + "123456"),
-                        UserId = qqq.UserId,
+                            _passwordService.HashPassword(requestUserInfoDto.User.UserName + "123456"),
+                        UserId = userDetail.UserId,
                         Id = userInfoDto.Password.Id
                     };
                     _passwordDal.Update(password);

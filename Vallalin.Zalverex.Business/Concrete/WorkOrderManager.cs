@@ -75,14 +75,14 @@ namespace Vallalin.Zalverex.Business.Concrete
         public List<WorkOrderListDto> GetListDetail(DateTime date, int shift, int machineId)
         {
 
-            List<WorkOrderListDto> dd = _workOrderDal.GetListDetail(date, shift, machineId);
+            List<WorkOrderListDto> workOrderDetails = _workOrderDal.GetListDetail(date, shift, machineId);
 
-            foreach (var item in dd)
+            foreach (var item in workOrderDetails)
             {
-                var wt = _productWasteDal.GetList(c => c.WorkOrderProductId == item.WorkOrderProductId);
-                if (wt != null)
+                var wastes = _productWasteDal.GetList(c => c.WorkOrderProductId == item.WorkOrderProductId);
+                if (wastes != null)
                 {
-                    item.WasteList = wt.Select(c => new ListModel
+                    item.WasteList = wastes.Select(c => new ListModel
                     {
                         Id = c.Id,
                         ItemId = c.WasteTypeId,
@@ -90,10 +90,10 @@ namespace Vallalin.Zalverex.Business.Concrete
                     }).ToList();
 
                 }
-                var st = _productStopDal.GetList(c => c.WorkOrderProductId == item.WorkOrderProductId);
-                if (st != null)
+                var stops = _productStopDal.GetList(c => c.WorkOrderProductId == item.WorkOrderProductId);
+                if (stops != null)
                 {
-                    item.StopList = st.Select(c => new ListModel
+                    item.StopList = stops.Select(c => new ListModel
                     {
                         Id = c.Id,
                         ItemId = c.StopTypeId,
@@ -105,7 +105,7 @@ namespace Vallalin.Zalverex.Business.Concrete
 
             }
 
-            return dd;
+            return workOrderDetails;
         }
 
         public WorkOrder Get(int id)

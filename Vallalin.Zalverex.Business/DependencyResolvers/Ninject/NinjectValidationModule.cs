@@ -6,7 +6,7 @@ using Ninject.Modules;
 
 namespace Vallalin.Zalverex.Business.DependencyResolvers.Ninject
 {
-    public class NinjectValidatonModule : NinjectModule
+    public class NinjectValidationModule : NinjectModule
     {
         public override void Load()
         {
