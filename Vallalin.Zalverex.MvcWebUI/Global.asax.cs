@@ -28,7 +28,7 @@ namespace Vallalin.Zalverex.MvcWebUI
             FluentValidationModelValidatorProvider.Configure(provider => provider.ValidatorFactory = new NinjectFluentValidationFactory(new NinjectValidationModule()));
 
             //  Üretim-Kalıp validator
-            FluentValidationModelValidatorProvider.Configure(provider => provider.ValidatorFactory = new NinjectFluentValidationFactory(new MvcWebUI.Validators.NinjectValidatonModule2()));
+            FluentValidationModelValidatorProvider.Configure(provider => provider.ValidatorFactory = new NinjectFluentValidationFactory(new NinjectViewModelValidationModule()));
 
         }
 

@@ -3,12 +3,11 @@ using System.Web;
 using System.Web.Mvc;
 using Vallalin.Zalverex.Business.Abstract;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Zalverex.MvcWebUI.Controllers;
 using Vallalin.Zalverex.MvcWebUI.Models;
 using Vallalin.Zalverex.MvcWebUI.Models.Component;
 using Newtonsoft.Json;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     [Authorize]
     public class ComponentController : BaseController

@@ -2,7 +2,7 @@ using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using System.Collections.Generic;
 using System.Web;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     public class Data
     {

@@ -2,11 +2,10 @@ using System.Web.Mvc;
 using Vallalin.Zalverex.Business.Abstract;
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Zalverex.MvcWebUI.Controllers;
 using Vallalin.Zalverex.MvcWebUI.Models.Mixture;
-using Vallalin.Reconciliation.MvcWebUI.Models;
+using Vallalin.Zalverex.MvcWebUI.Models;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     [Authorize]
     public class MixtureController : BaseController

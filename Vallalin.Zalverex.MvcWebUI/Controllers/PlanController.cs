@@ -13,7 +13,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     /// <summary>
     /// Plan Bilgileriyle ilgili tüm operasyonlar burada yapılacaktır.
@@ -99,11 +99,11 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             var cultureInfo = CultureInfo.GetCultureInfo("tr-TR");
             var dateTimeFormat = cultureInfo.DateTimeFormat;
 
-            model.MonthList = new List<Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month>();
+            model.MonthList = new List<Month>();
             model.YearList = new List<int>();
             for (var i = 0; i < 12; i++)
             {
-                model.MonthList.Add(new Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month
+                model.MonthList.Add(new Month
                 {
                     Id = i + 1,
                     Name = dateTimeFormat.MonthNames[i].ToString()
@@ -160,11 +160,11 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             var cultureInfo = CultureInfo.GetCultureInfo("tr-TR");
             var dateTimeFormat = cultureInfo.DateTimeFormat;
 
-            model.MonthList = new List<Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month>();
+            model.MonthList = new List<Month>();
             model.YearList = new List<int>();
             for (var i = 0; i < 12; i++)
             {
-                model.MonthList.Add(new Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month
+                model.MonthList.Add(new Month
                 {
                     Id = i + 1,
                     Name = dateTimeFormat.MonthNames[i].ToString()
@@ -249,11 +249,11 @@ namespace Vallalin.Reconciliation.MvcWebUI.Controllers
             var dateTimeFormat = cultureInfo.DateTimeFormat;
 
             AcceptMontlyPlanViewModel model = new AcceptMontlyPlanViewModel();
-            model.MonthList = new List<Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month>();
+            model.MonthList = new List<Month>();
             model.YearList = new List<int>();
             for (var i = 0; i < 12; i++)
             {
-                model.MonthList.Add(new Vallalin.Reconciliation.MvcWebUI.Models.Plan.Month
+                model.MonthList.Add(new Month
                 {
                     Id = i + 1,
                     Name = dateTimeFormat.MonthNames[i].ToString()

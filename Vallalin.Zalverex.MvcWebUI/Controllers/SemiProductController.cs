@@ -3,7 +3,7 @@ using Vallalin.Zalverex.Business.Concrete;
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Zalverex.MvcWebUI.Models.SemiProduct;
-using Vallalin.Reconciliation.MvcWebUI.Models;
+using Vallalin.Zalverex.MvcWebUI.Models;
 using ImageResizer;
 using System;
 using System.Collections.Generic;
@@ -11,10 +11,10 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     [Authorize]
-    public class SemiProductController : Zalverex.MvcWebUI.Controllers.BaseController
+    public class SemiProductController : BaseController
     {
         private ISemiProductService _SemiProductService;
         private ISemiProductDetailService _SemiProductDetailService;

@@ -4,7 +4,7 @@ using Vallalin.Zalverex.MvcWebUI.Models.Shift;
 using System.Collections.Generic;
 using System.Web.Mvc;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     [Authorize]
     public class ShiftController : Controller

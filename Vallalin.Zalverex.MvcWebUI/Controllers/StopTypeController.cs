@@ -3,7 +3,7 @@ using Vallalin.Zalverex.Business.Abstract;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Zalverex.MvcWebUI.Models.StopType;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Controllers
+namespace Vallalin.Zalverex.MvcWebUI.Controllers
 {
     [Authorize]
     public class StopTypeController : Controller

@@ -1,6 +1,6 @@
 using System.Web;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Models
+namespace Vallalin.Zalverex.MvcWebUI.Models
 {
     public  class SelectListModel
     {

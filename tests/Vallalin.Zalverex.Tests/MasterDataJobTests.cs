@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Web.Mvc;
-using Vallalin.Reconciliation.MvcWebUI.Controllers;
+using Vallalin.Zalverex.MvcWebUI.Controllers;
 using Vallalin.Zalverex.DataAccess.Concrete.EntityFramework;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Zalverex.MvcWebUI.Controllers;

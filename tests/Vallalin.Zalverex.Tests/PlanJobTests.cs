@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Vallalin.Reconciliation.MvcWebUI.Controllers;
+using Vallalin.Zalverex.MvcWebUI.Controllers;
 using Vallalin.Zalverex.DataAccess.Concrete.EntityFramework;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Zalverex.MvcWebUI.Controllers;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web.Mvc;
-using Vallalin.Reconciliation.MvcWebUI.Controllers;
+using Vallalin.Zalverex.MvcWebUI.Controllers;
 using Vallalin.Zalverex.DataAccess.Concrete.EntityFramework;
 using Vallalin.Zalverex.Entities.Models;
 using Vallalin.Zalverex.MvcWebUI.Controllers;

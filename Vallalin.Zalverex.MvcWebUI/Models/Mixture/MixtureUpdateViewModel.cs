@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Reconciliation.MvcWebUI.Models;
 
 namespace Vallalin.Zalverex.MvcWebUI.Models.Mixture
 {

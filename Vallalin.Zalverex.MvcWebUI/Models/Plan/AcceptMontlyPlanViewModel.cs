@@ -1,6 +1,5 @@
 using Vallalin.Zalverex.Entities.Concrete.DTOs;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Reconciliation.MvcWebUI.Models.Plan;
 using System.Collections.Generic;
 
 namespace Vallalin.Zalverex.MvcWebUI.Models.Plan

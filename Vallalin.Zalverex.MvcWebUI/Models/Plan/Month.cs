@@ -1,6 +1,6 @@
 using System.Web;
 
-namespace Vallalin.Reconciliation.MvcWebUI.Models.Plan
+namespace Vallalin.Zalverex.MvcWebUI.Models.Plan
 {
     public class Month
     {

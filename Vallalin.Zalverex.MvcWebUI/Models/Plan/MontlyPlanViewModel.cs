@@ -1,6 +1,4 @@
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Reconciliation.MvcWebUI.Models;
-using Vallalin.Reconciliation.MvcWebUI.Models.Plan;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Web.Mvc;
 using Vallalin.Zalverex.Entities.Concrete.Enum;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Reconciliation.MvcWebUI.Models;
 
 namespace Vallalin.Zalverex.MvcWebUI.Models.SemiProduct
 {

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Mvc;
 using Vallalin.Zalverex.Entities.Concrete.Enum;
 using Vallalin.Zalverex.Entities.Models;
-using Vallalin.Reconciliation.MvcWebUI.Models;
 
 namespace Vallalin.Zalverex.MvcWebUI.Models.SemiProduct
 {

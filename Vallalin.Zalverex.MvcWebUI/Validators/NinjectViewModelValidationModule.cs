@@ -15,7 +15,7 @@ using Ninject.Modules;
 
 namespace Vallalin.Zalverex.MvcWebUI.Validators
 {
-    public class NinjectValidatonModule2 : NinjectModule
+    public class NinjectViewModelValidationModule : NinjectModule
     {
         public override void Load()
         {
