@@ -176,13 +176,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                     Mixture mix1 = _mixtureService.GetByCode(mix1Code);
                                     if (mix1 != null)
                                     {
-                                        string rate = string.Empty;
                                         decimal rateDecimal = 0;
 
-                                        rate = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        string rate = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
                                         if (rate!="")
                                         {
-                                            rate = rate.Split('%')[0].ToString();
+                                            rate = rate.Split('%')[0];
                                             rateDecimal = Convert.ToDecimal(rate) * 100;
                                         }
                                    
@@ -197,13 +196,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                     Mixture mix2 = _mixtureService.GetByCode(mix2Code);
                                     if (mix2 != null)
                                     {
-                                        string rate = string.Empty;
                                         decimal rateDecimal = 0;
 
-                                        rate = (excelRange.Cells[row, 9] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        string rate = (excelRange.Cells[row, 9] as Microsoft.Office.Interop.Excel.Range).Text;
                                         if (rate != "")
                                         {
-                                            rate = rate.Split('%')[0].ToString();
+                                            rate = rate.Split('%')[0];
                                             rateDecimal = Convert.ToDecimal(rate) * 100;
                                         }
                                         _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix2.Id, SemiProductId = newSemiProduct.Id , Rate= rateDecimal});
@@ -218,13 +216,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                     if (mix3 != null)
                                     {
 
-                                        string rate = string.Empty;
                                         decimal rateDecimal = 0;
 
-                                        rate = (excelRange.Cells[row, 10] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        string rate = (excelRange.Cells[row, 10] as Microsoft.Office.Interop.Excel.Range).Text;
                                         if (rate != null && rate != "")
                                         {
-                                            rate = rate.Split('%')[0].ToString();
+                                            rate = rate.Split('%')[0];
                                             rateDecimal = Convert.ToDecimal(rate) * 100;
                                         }
                                         _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix3.Id, SemiProductId = newSemiProduct.Id , Rate = rateDecimal});
@@ -239,13 +236,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                     Mixture mix4 = _mixtureService.GetByCode(mix4Code);
                                     if (mix4 != null)
                                     {
-                                        string rate = string.Empty;
                                         decimal rateDecimal = 0;
 
-                                        rate = (excelRange.Cells[row, 11] as Microsoft.Office.Interop.Excel.Range).Text;
+                                        string rate = (excelRange.Cells[row, 11] as Microsoft.Office.Interop.Excel.Range).Text;
                                         if (rate != null && rate != "")
                                         {
-                                            rate = rate.Split('%')[0].ToString();
+                                            rate = rate.Split('%')[0];
                                             rateDecimal = Convert.ToDecimal(rate) * 100;
                                         }
                                         _semiProductFormationService.Add(new SemiProductFormation { MixtureId = mix4.Id, SemiProductId = newSemiProduct.Id, Rate = rateDecimal });
@@ -312,8 +308,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                         string mixInputCode = (excelRange.Cells[row, 1] as Microsoft.Office.Interop.Excel.Range).Text;
                         if (mixInputCode != "" && mixInputCode != null && mixInputCode != "0")
                         {
-                            Mixture mixInput = new Mixture();
-                            mixInput= _mixtureService.GetByCode(mixInputCode);
+                            Mixture mixInput = _mixtureService.GetByCode(mixInputCode);
                             if (mixInput == null)
                             {
                                 mixInput = _mixtureService.Add(new Mixture { Code = mixInputCode });
@@ -324,9 +319,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                 int column = 2;
                                 for (int j = 1; j <5 ; j++)
                                 {
-                                    string componentCode = string.Empty;
-                                
-                                    componentCode = (excelRange.Cells[row, column] as Microsoft.Office.Interop.Excel.Range).Text;
+                                    string componentCode = (excelRange.Cells[row, column] as Microsoft.Office.Interop.Excel.Range).Text;
                                     if (componentCode != null && componentCode != "")
                                     {
                                         Component component = _componentService.GetByCode(componentCode);
@@ -336,13 +329,9 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                             Component newComponent = _componentService.Add(new Component { Code = componentCode, Name = componentName });
                                             if (newComponent!=null)
                                             {
-                                                var mixInputId = mixInput.Id;
-                                                var componentId = newComponent.Id;
-
                                                 string componentRate = (excelRange.Cells[row, column + 2] as Microsoft.Office.Interop.Excel.Range).Text;
 
-                                                decimal componentRateDecimal;
-                                                componentRateDecimal = default(decimal);
+                                                decimal componentRateDecimal = 0;
 
                                                 if (componentRate != "" && componentRate != null)
                                                 {
@@ -350,24 +339,20 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                                 }
                                             
 
-                                                _mixtureFormationService.Add(new MixtureFormation { ComponentId = componentId, MixId = mixInputId, Rate = componentRateDecimal });
+                                                _mixtureFormationService.Add(new MixtureFormation { ComponentId = newComponent.Id, MixId = mixInput.Id, Rate = componentRateDecimal });
                                             }
                                         }
                                         else
                                         {
-                                            var mixInputId = mixInput.Id;
-                                            var componentId = component.Id;
-
                                             string componentRate = (excelRange.Cells[row, column + 2] as Microsoft.Office.Interop.Excel.Range).Text;
 
-                                            decimal componentRateDecimal;
-                                            componentRateDecimal = default(decimal);
+                                            decimal componentRateDecimal = 0;
 
                                             if (componentRate != "" && componentRate != null)
                                             {
                                                 componentRateDecimal = Convert.ToDecimal(componentRate)*100;
                                             }
-                                            _mixtureFormationService.Add(new MixtureFormation { ComponentId = componentId, MixId = mixInputId, Rate = componentRateDecimal });
+                                            _mixtureFormationService.Add(new MixtureFormation { ComponentId = component.Id, MixId = mixInput.Id, Rate = componentRateDecimal });
                                         }
                                     
 
@@ -440,37 +425,37 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                         if (smPrdCode != "" && smPrdCode != null && smPrdCode != "0")
                         {
                         
-                            List<SemiProduct> semiProduct = _semiProductService.GetAll(x=>x.Code == smPrdCode);
+                            List<SemiProduct> semiProducts = _semiProductService.GetAll(x=>x.Code == smPrdCode);
 
                             int smPrdId = 0;
 
-                            if (semiProduct.Count == 0)
+                            if (semiProducts.Count == 0)
                             {
                                 smPrdId = _semiProductService.Add(new SemiProduct { Code = smPrdCode, Name = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text, Description = (excelRange.Cells[row, 2] as Microsoft.Office.Interop.Excel.Range).Text }).Id;
 
                             }
                             else
                             {
-                                smPrdId = semiProduct[0].Id;
+                                smPrdId = semiProducts[0].Id;
                             }
 
                             if (_semiProductDetailService.GetByProductId(smPrdId) == null)
                             {
 
                         
-                                int.TryParse((excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text, out int shiftCount);
+                                int.TryParse((excelRange.Cells[row, 3] as Microsoft.Office.Interop.Excel.Range).Text, out int shiftMaxPiece);
                                 decimal.TryParse((excelRange.Cells[row, 4] as Microsoft.Office.Interop.Excel.Range).Text, out decimal shiftMaxWeight);
 
-                                string pieceWeightCode = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
+                                string moldCellText = (excelRange.Cells[row, 8] as Microsoft.Office.Interop.Excel.Range).Text;
 
                                 int moldCell = 0;
 
-                                if (pieceWeightCode != "")
+                                if (moldCellText != "")
                                 {
-                                    moldCell = Convert.ToInt32(pieceWeightCode);
+                                    moldCell = Convert.ToInt32(moldCellText);
                                 }
 
-                                _semiProductDetailService.Add(new SemiProductDetail { SemiProductId= smPrdId, ShiftMaxPiece = shiftCount, ShiftMaxWeight = shiftMaxWeight, PieceWeightCode="1", MoldCellAmount = moldCell});
+                                _semiProductDetailService.Add(new SemiProductDetail { SemiProductId= smPrdId, ShiftMaxPiece = shiftMaxPiece, ShiftMaxWeight = shiftMaxWeight, PieceWeightCode="1", MoldCellAmount = moldCell});
 
 
 

@@ -106,7 +106,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 model.MonthList.Add(new Month
                 {
                     Id = i + 1,
-                    Name = dateTimeFormat.MonthNames[i].ToString()
+                    Name = dateTimeFormat.MonthNames[i]
                 });
             }
             int currentYear = DateTime.Today.Year;
@@ -167,7 +167,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 model.MonthList.Add(new Month
                 {
                     Id = i + 1,
-                    Name = dateTimeFormat.MonthNames[i].ToString()
+                    Name = dateTimeFormat.MonthNames[i]
                 });
             }
             int currentYear = DateTime.Today.Year;
@@ -256,7 +256,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 model.MonthList.Add(new Month
                 {
                     Id = i + 1,
-                    Name = dateTimeFormat.MonthNames[i].ToString()
+                    Name = dateTimeFormat.MonthNames[i]
                 });
             }
 
@@ -291,10 +291,10 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     excelFile.SaveAs(path);
 
                     //Read from excel file
-                    Microsoft.Office.Interop.Excel.Application Excel = new Microsoft.Office.Interop.Excel.Application();
+                    Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
                     try
                     {
-                        Workbook wb = Excel.Workbooks.Open(path);
+                        Workbook wb = excelApp.Workbooks.Open(path);
                         dynamic sheet = wb.ActiveSheet;
                         dynamic range = sheet.UsedRange;
 
@@ -324,7 +324,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     }
                     finally
                     {
-                        Excel.Quit();
+                        excelApp.Quit();
                     }
                 }
                 else
@@ -366,10 +366,10 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
                     excelFile.SaveAs(path);
 
-                    Microsoft.Office.Interop.Excel.Application Excel = new Microsoft.Office.Interop.Excel.Application();
+                    Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
                     try
                     {
-                        Workbook wb = Excel.Workbooks.Open(path);
+                        Workbook wb = excelApp.Workbooks.Open(path);
                         dynamic sheet = wb.ActiveSheet;
                         dynamic range = sheet.UsedRange;
 
@@ -420,7 +420,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                                 }
                                 else
                                 {
-                                    errorParams = errorParams + semiProductDto.Code.ToString() + ";";
+                                    errorParams = errorParams + semiProductDto.Code + ";";
                                 }
                             }
 
@@ -440,7 +440,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     }
                     finally
                     {
-                        Excel.Quit();
+                        excelApp.Quit();
                     }
                 }
             }
@@ -516,24 +516,23 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 foreach (var item in dataMgpSP)
                 {
 
-                    var modelWo = _workOrderService.GetWorkOrderBySmPrdId(item.SemiProduct.Id, item.MonthlyGeneralPlan.Id);
-                    if (modelWo != null)
+                    var workOrders = _workOrderService.GetWorkOrderBySmPrdId(item.SemiProduct.Id, item.MonthlyGeneralPlan.Id);
+                    if (workOrders != null)
                     {
                         totalPlannedProductAmount = 0;
                         actualyAmount = 0;
    
-                        foreach (var item2 in modelWo)
+                        foreach (var workOrder in workOrders)
                         {
-                            totalPlannedProductAmount = totalPlannedProductAmount + (item2.PlannedAmount ?? 0);
-                            actualyAmount = actualyAmount + (item2.ActualAmount ?? 0);
+                            totalPlannedProductAmount = totalPlannedProductAmount + (workOrder.PlannedAmount ?? 0);
+                            actualyAmount = actualyAmount + (workOrder.ActualAmount ?? 0);
                         }
 
                         if (productTotalyModel.Find(x=>x.SmPrdId== item.SemiProduct.Id)==null)
                         {
                             int? totalPlanAmount = _monthlyGeneralPlanService.GetMonthlyGeneralPlanBySpId(year, month, item.SemiProduct.Id).MonthlyGeneralPlan.Amount;                         
                             int spTotalPlanAmount =Convert.ToInt32(totalPlanAmount) ;
-                            int remainder = 0;                           
-                            remainder = spTotalPlanAmount - actualyAmount;
+                            int remainder = spTotalPlanAmount - actualyAmount;
                             
                             productTotalyModel.Add(new ProductTotalyModel
                             {
@@ -563,7 +562,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         [HttpGet]
         public ActionResult GetMonthlyPlanDetailList(int smPrdId,int plnId)
         {
-            var wokrDltoList = _workOrderService.GetWorkOrderBySmPrdId(smPrdId, plnId);
+            var workOrderDetails = _workOrderService.GetWorkOrderBySmPrdId(smPrdId, plnId);
             var semipData = _semiProductService.Get(smPrdId);
             string smprdName = "";
             if (semipData != null)
@@ -574,7 +573,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 success = false,
                 ErrorMessage = "",
-                workOrderDetailDto = wokrDltoList,
+                workOrderDetailDto = workOrderDetails,
                 semiproductName=smprdName
             }, JsonRequestBehavior.AllowGet);
         }
@@ -596,9 +595,9 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                         var woPrdList = _workOrderProductService.GetList(x => x.WorkOrderId == dataWoPrd.Id);
                         if (woPrdList.Count > 0)
                         {
-                            foreach (var item2 in woPrdList)
+                            foreach (var workOrderProduct in woPrdList)
                             {
-                                _workOrderProductService.Delete(item2);
+                                _workOrderProductService.Delete(workOrderProduct);
                             }
                         }
                         _workOrderService.Delete(dataWoPrd);
@@ -631,7 +630,6 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     }
                     int? totalPlanAmount = _monthlyGeneralPlanService.GetMonthlyGeneralPlanBySpId(monthlyplanModel.SelectedYear, monthlyplanModel.SelectedMonth, monthlyplanModel.SemiPrdId).MonthlyGeneralPlan.Amount;
                     int spTotalPlanAmount = Convert.ToInt32(totalPlanAmount);
-                    remainder = 0;
                     remainder = spTotalPlanAmount - actualyAmount;
 
                     _serviceResult.ReturnCode = 0;

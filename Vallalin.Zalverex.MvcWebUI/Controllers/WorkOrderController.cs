@@ -123,13 +123,13 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
                 if (item.WorkOrderProductId!=0)
                 {
-                    var orderOrderProduct = _workOrderProductService.Get(item.WorkOrderProductId);
-                    orderOrderProduct.ActualAmount = item.DailyCompletedAmount;
-                    orderOrderProduct.WasteAmount = item.WasteAmount;
-                    orderOrderProduct.StopTime = item.StopTime;
-                    orderOrderProduct.WasteTypeId = item.WasteTypeId;
-                    orderOrderProduct.StopTypeId = item.StopTypeId;
-                    _workOrderProductService.Update(orderOrderProduct);
+                    var workOrderProduct = _workOrderProductService.Get(item.WorkOrderProductId);
+                    workOrderProduct.ActualAmount = item.DailyCompletedAmount;
+                    workOrderProduct.WasteAmount = item.WasteAmount;
+                    workOrderProduct.StopTime = item.StopTime;
+                    workOrderProduct.WasteTypeId = item.WasteTypeId;
+                    workOrderProduct.StopTypeId = item.StopTypeId;
+                    _workOrderProductService.Update(workOrderProduct);
                 }
                 
             }
@@ -486,8 +486,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     workOrder.CreateUserId = identity.UserId;
                     workOrder.CreatedOn = DateTime.Now;
                     _workOrderService.Update(workOrder);
-                    var result = workOrder;
-                    _serviceResult.ResultValue = result;
+                    _serviceResult.ResultValue = workOrder;
                     _serviceResult.ReturnMessage = "İşlem Başarıyla Tamamlandı";
                     _serviceResult.ReturnCode = 0;
                 }
@@ -803,8 +802,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         public JsonResult AddStoppedTimeAmount(int wrkOrdPrdId, int amount, int stoppedType)
         {
             _productStopService.Add(new ProductStop { WorkOrderProductId = wrkOrdPrdId, StopTypeId = stoppedType, StopTime = amount });
-            var wasteList = _productStopService.GetListById(wrkOrdPrdId);
-            return Json(new { data = wasteList }, JsonRequestBehavior.AllowGet);
+            var stopList = _productStopService.GetListById(wrkOrdPrdId);
+            return Json(new { data = stopList }, JsonRequestBehavior.AllowGet);
         }
     
         public JsonResult WasteList(int wrkOrdPrdId)
@@ -814,8 +813,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         }
         public JsonResult StopList(int wrkOrdPrdId)
         {
-            var wasteList = _productStopService.GetListById(wrkOrdPrdId);
-            return Json(new { data = wasteList }, JsonRequestBehavior.AllowGet);
+            var stopList = _productStopService.GetListById(wrkOrdPrdId);
+            return Json(new { data = stopList }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
@@ -839,8 +838,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             if (stop != null)
             {
                 _productStopService.Delete(stop);
-                var wasteList = _productStopService.GetListById(stop.WorkOrderProductId);
-                return Json(new { data = wasteList }, JsonRequestBehavior.AllowGet);
+                var stopList = _productStopService.GetListById(stop.WorkOrderProductId);
+                return Json(new { data = stopList }, JsonRequestBehavior.AllowGet);
             }
             
             return Json(new { data = "" }, JsonRequestBehavior.AllowGet);
