@@ -38,7 +38,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 authortyDto.AuthorityName = authority.AuthorityName;
                 authortyDto.Id = authority.Id;
-                authortyDto.IsChecked = _authorityRoleService.AuthorityControl(roleId, authority.Id)  ? true : false;
+                authortyDto.IsChecked = _authorityRoleService.AuthorityControl(roleId, authority.Id);
                 authorityList.Add(new AuthorityDTO
                 {
                     AuthorityName = authortyDto.AuthorityName,

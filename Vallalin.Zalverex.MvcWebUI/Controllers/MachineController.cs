@@ -45,12 +45,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                      
             var machine = _machineService.Get(machineId);
 
-            var productUpdateViewModel = new MachineUpdateViewModel
+            var machineUpdateViewModel = new MachineUpdateViewModel
             {
                 Machine = machine
             };
 
-            return View(productUpdateViewModel);
+            return View(machineUpdateViewModel);
 
 
         }

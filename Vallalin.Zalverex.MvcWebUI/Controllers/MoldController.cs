@@ -52,12 +52,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                      
             var Mold = _MoldService.Get(MoldId);
 
-            var productUpdateViewModel = new MoldUpdateViewModel
+            var moldUpdateViewModel = new MoldUpdateViewModel
             {
                 Mold = Mold
             };
 
-            return View(productUpdateViewModel);
+            return View(moldUpdateViewModel);
 
 
         }

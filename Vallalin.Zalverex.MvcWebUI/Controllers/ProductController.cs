@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Web;
 using System.Web.Mvc;
 
@@ -31,35 +30,35 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     ProductName="Elma",
                     ProductDesc="1 Kasa Elma",
                     Id=1,
-                    Price=decimal.Parse("15,50", CultureInfo.GetCultureInfo("tr-TR"))
+                    Price=15.50m
                 },
                 new ProductInfo2
                 {
                     ProductName="Finike Portakal",
                     ProductDesc="Finike",
                     Id=2,
-                    Price=decimal.Parse("18,50", CultureInfo.GetCultureInfo("tr-TR"))
+                    Price=18.50m
                 },
                 new ProductInfo2
                 {
                     ProductName="Köyceğiz Portakal",
                     ProductDesc="Köyceğiz",
                     Id=3,
-                    Price=decimal.Parse("21,00", CultureInfo.GetCultureInfo("tr-TR"))
+                    Price=21.00m
                 },
                 new ProductInfo2
                 {
                     ProductName="Aydın İncir",
                     ProductDesc="Aydın",
                     Id=4,
-                    Price=decimal.Parse("9,36", CultureInfo.GetCultureInfo("tr-TR"))
+                    Price=9.36m
                 },
                 new ProductInfo2
                 {
                     ProductName="Ödemiş İncir",
                     ProductDesc="İncir",
                     Id=5,
-                    Price=decimal.Parse("18,99", CultureInfo.GetCultureInfo("tr-TR"))
+                    Price=18.99m
                 }
             };
 

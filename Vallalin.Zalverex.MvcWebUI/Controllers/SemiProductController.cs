@@ -198,15 +198,13 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
             };
 
-            var UpdateViewModel = semiProductUpdateViewModel;
-
             var MixInProduct = _SemiProductFormationService.GetListByProductId(SemiProductId);
 
             if (MixInProduct != null)
             {
                 foreach (var item in MixInProduct)
                 {
-                    UpdateViewModel.SelectList.Add(new SelectListModel()
+                    semiProductUpdateViewModel.SelectList.Add(new SelectListModel()
                     {
                         SelectedId = item.DisplayName,
                         SelectedRate = item.Rate,
@@ -214,16 +212,16 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     });
                 }
             }
-            UpdateViewModel.Kaliplar = _MoldService.GetAll();
+            semiProductUpdateViewModel.Kaliplar = _MoldService.GetAll();
             var MachineListByMachineSemiProduct = _MachineSemiProductService.GetAllBySemiProduct(SemiProductId);
 
             if (MachineListByMachineSemiProduct != null)
             {
-                UpdateViewModel.SelectedMachineVal = new int[MachineListByMachineSemiProduct.Count];
+                semiProductUpdateViewModel.SelectedMachineVal = new int[MachineListByMachineSemiProduct.Count];
                 int i = 0;
                 foreach (MachineSemiProduct item in MachineListByMachineSemiProduct)
                 {
-                    UpdateViewModel.SelectedMachineVal[i] = item.MachineId;
+                    semiProductUpdateViewModel.SelectedMachineVal[i] = item.MachineId;
                     i++;
                 }
             }
@@ -232,12 +230,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 foreach (SemiProductImage image in ImageList)
                 {
-                    UpdateViewModel.ImageList.Add(image.ImageUrl);
+                    semiProductUpdateViewModel.ImageList.Add(image.ImageUrl);
                 }
             }
 
 
-            return View(UpdateViewModel);
+            return View(semiProductUpdateViewModel);
 
         }
         /// <summary>
@@ -307,7 +305,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             return RedirectToAction("Index");
 
         }
-        public JsonResult Test(model model)
+        public JsonResult Test(MixListModel model)
         {
             return Json("İşlem Başarılı");
         }
@@ -348,13 +346,11 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 fileCount++;
                 var file = Request.Files[i];
 
-                int length = file.ContentLength;
                 string[] uzanti = file.FileName.Split('.');
                 string fileUzanti = "." + uzanti[uzanti.Length - 1];
                 if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(fileUzanti.ToLowerInvariant()))
                     throw new HttpException(400, "Resim yüklenemedi.");
                 string imgName = semiProductId.ToString() + "o" + fileCount + fileUzanti;
-                var stream = file.InputStream;
                 file.SaveAs(Server.MapPath("~/Image/") + imgName);
 
                 string sourcePath = System.IO.Path.Combine(Server.MapPath("~/Image/"), imgName);
@@ -384,7 +380,6 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         {
             _serviceResult.Clear();
             List<Machine> MachineListByMachineSemiProduct = _MachineSemiProductService.GetAvaibleMachineBySmp(smpId);
-            SemiProductUpdateViewModel semiProductUpdateViewModel = new SemiProductUpdateViewModel();
             List<Machine> MachineList = _MachineService.GetAll();
             string[] machineIdList = new String[MachineListByMachineSemiProduct?.Count ?? 0];
             if (MachineListByMachineSemiProduct != null)
@@ -406,13 +401,13 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             return Json(new { Result = machineIdList, TamListe = MachineList }, JsonRequestBehavior.AllowGet);
         }
     }
-    public class model
+    public class MixListModel
     {
-        public List<aa> allmixed { get; set; }
+        public List<MixItem> allmixed { get; set; }
     }
-    public class aa
+    public class MixItem
     {
-        public string MıxId { get; set; }
+        public string MixId { get; set; }
         public string MixAmount { get; set; }
         public string mixCode { get; set; }
     }

@@ -35,7 +35,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             string searchValue = Request["search[value]"];
             string colName = Request["columns[" + Request["order[0][column]"] + "][name]"];
             string sortDir = Request["order[0][dir]"];
-            List<User> teams;
+            List<User> users;
 
             int totalRecord = (int)_userService.TotalRowsCount().ResultValue;
             int recordsFiltered = totalRecord ;
@@ -44,22 +44,22 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 
 
-                teams = _userService.UserList(p => p.UserName.Contains(searchValue) || 
+                users = _userService.UserList(p => p.UserName.Contains(searchValue) || 
                                                    (p.FirstName != null && p.FirstName.Contains(searchValue) ) ||
                                                    (p.LastName != null && p.LastName.Contains(searchValue) )||
                                                    p.Email.Contains(searchValue)  ).ResultValue as List<User>;
-                recordsFiltered = teams.Count;
-                teams = teams.OrderBy(colName + " " + sortDir).ToList();
-                teams = teams.Skip(skip).Take(take).ToList();
+                recordsFiltered = users.Count;
+                users = users.OrderBy(colName + " " + sortDir).ToList();
+                users = users.Skip(skip).Take(take).ToList();
             }
             else
             {
-                teams = _userService.UserListForPaging(colName + " " + sortDir, skip, take ).ResultValue as List<User>;
+                users = _userService.UserListForPaging(colName + " " + sortDir, skip, take ).ResultValue as List<User>;
             }
 
             return Json(new
             {
-                data = teams,
+                data = users,
                 draw = Request["draw"],
                 recordsTotal = totalRecord,
                 recordsFiltered = recordsFiltered
@@ -71,14 +71,14 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
         public ActionResult RoleUpdate(int userId)
         {
-            List<Role> x = _roleService.GetAll();
+            List<Role> roles = _roleService.GetAll();
             RoleDTO role = new RoleDTO();
             List<RoleDTO> listItem = new List<RoleDTO>(); // liste geçmek için kullanılan team
-            foreach (var a in x)
+            foreach (var item in roles)
             {
-                role.RoleName = a.Name;
-                role.Id = a.Id;
-                role.IsChecked = _userRoleService.Control(userId, a.Id) ? true : false;  // grid checkbox
+                role.RoleName = item.Name;
+                role.Id = item.Id;
+                role.IsChecked = _userRoleService.Control(userId, item.Id);  // grid checkbox
 
                 listItem.Add(new RoleDTO() { RoleName = role.RoleName, Id = role.Id, IsChecked = role.IsChecked });
             }
@@ -94,7 +94,7 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                 for (int i = 0; i < listItem.Count(); i++)
                 {
 
-                    if (listItem[i].IsChecked == true)
+                    if (listItem[i].IsChecked)
                     {
                         if (!_userRoleService.Control(userId, listItem[i].Id)) // eğer rol yoksa
                         {
@@ -105,8 +105,8 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                     {
                         if (_userRoleService.Control(userId, listItem[i].Id)) // eğer rol varsa
                         {
-                            var x = _userRoleService.GetAll().ToList().Where(p => p.UserId == userId & p.RoleId == listItem[i].Id).First();
-                            _userRoleService.Delete(x);
+                            var userRole = _userRoleService.GetAll().ToList().Where(p => p.UserId == userId & p.RoleId == listItem[i].Id).First();
+                            _userRoleService.Delete(userRole);
                         }
                     }
 
@@ -157,16 +157,15 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         [System.Web.Mvc.Authorize(Roles = "Admin")]
         public ActionResult RecoverPass(UserInfoViewModel model)
         {
-            UserInfoDTO user = new UserInfoDTO();
-            User user1 = new User();
-            user1.UserName = model.UserName;
-            user.User = user1;
-            ServiceResult res = _userService.RecoverPassword(user);
+            UserInfoDTO userInfo = new UserInfoDTO();
+            User user = new User();
+            user.UserName = model.UserName;
+            userInfo.User = user;
+            ServiceResult res = _userService.RecoverPassword(userInfo);
 
             return Json(res, JsonRequestBehavior.AllowGet);
         }
         #endregion
 
-        private static Random random = new Random();
     }
 }

@@ -46,12 +46,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
                      
             var WasteType = _WasteTypeService.Get(WasteTypeId);
 
-            var productUpdateViewModel = new WasteTypeUpdateViewModel
+            var wasteTypeUpdateViewModel = new WasteTypeUpdateViewModel
             {
                 WasteType = WasteType
             };
 
-            return View(productUpdateViewModel);
+            return View(wasteTypeUpdateViewModel);
 
 
         }

@@ -237,7 +237,7 @@ namespace Vallalin.Zalverex.Tests
             Assert.True((bool)Web.Json(c.Update(edit))["Result"]);
 
             Assert.Contains(Web.Page<SemiProductListViewModel>(c.Index(), "SemiProduct/Index").YariMamulListesi, x => x.SemiProduct.Id == id && x.Mold.Id == p.Mold.Id);
-            Assert.Equal("İşlem Başarılı", (string)Web.Json(c.Test(new model())));
+            Assert.Equal("İşlem Başarılı", (string)Web.Json(c.Test(new MixListModel())));
             c.Delete(id);
             Assert.Null(new EfSemiProductDal().Get(x => x.Id == id));
         }
