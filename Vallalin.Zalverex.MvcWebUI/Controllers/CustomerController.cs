@@ -64,11 +64,11 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 		{
 			ViewData["MenuTitle"] = "Müşteri";
 			ViewData["SubMenuTitle"] = "Kurumsal Müşteri Güncelleme";
-			var corporateCustomer = _corporateCustomerService.Get(id);
+			var corporateCustomerResult = _corporateCustomerService.Get(id);
 			CorporateCustomerUpdateViewModel corporateCustomerUpdateViewModel = new CorporateCustomerUpdateViewModel();
-			if (corporateCustomer.ReturnCode == 0)
+			if (corporateCustomerResult.ReturnCode == 0)
 			{
-				CorporateCustomer customer = corporateCustomer.ResultValue as CorporateCustomer;
+				CorporateCustomer customer = corporateCustomerResult.ResultValue as CorporateCustomer;
 				corporateCustomerUpdateViewModel = new CorporateCustomerUpdateViewModel
 				{
 					CustomerNo = Convert.ToString(customer.CustomerId),

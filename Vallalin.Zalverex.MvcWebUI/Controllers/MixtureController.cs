@@ -36,12 +36,11 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
 
         public ActionResult Add()
         {
-            var modelist = new MixtureAddViewModel();
+            var viewModel = new MixtureAddViewModel();
 
-            var chosenComp = _ComponentService.GetAll();
-            modelist.Bilesenler = chosenComp;
+            viewModel.Bilesenler = _ComponentService.GetAll();
             
-            return View(modelist);
+            return View(viewModel);
         }
 
         [HttpPost]
@@ -91,13 +90,12 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
         {
                      
             var Mixture  = _MixtureService.Get(MixtureId);
-            var modelist = new MixtureUpdateViewModel
+            var viewModel = new MixtureUpdateViewModel
             {
                 Mixture = Mixture
             };
 
-            var chosenComp = _ComponentService.GetAll();
-            modelist.Bilesenler = chosenComp;
+            viewModel.Bilesenler = _ComponentService.GetAll();
 
             var standartRecept = _MixtureFormationService.GetCompListByMixId(MixtureId);
 
@@ -105,11 +103,11 @@ namespace Vallalin.Zalverex.MvcWebUI.Controllers
             {
                 foreach (var item in standartRecept)
                 {
-                    modelist.SelectList.Add(new SelectListModel { SelectedId = item.DisplayName, SelectedRate=item.ComponentRate ?? 0, Id=item.Id });
+                    viewModel.SelectList.Add(new SelectListModel { SelectedId = item.DisplayName, SelectedRate=item.ComponentRate ?? 0, Id=item.Id });
                 }
             }
             
-            return View(modelist);
+            return View(viewModel);
 
 
         }
